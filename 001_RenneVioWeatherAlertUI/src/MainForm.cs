@@ -180,7 +180,7 @@ namespace RenneVio.WeatherAlert.UI
         private bool quitOverrideFlag;
         private bool temporaryMuteSounds;
         private RadarAnimator radarScreen;
-        private readonly string affiliateID = "YOUR_PARTNER_ID";
+        private readonly string affiliateID = Program.PARTNERID;
 
         private System.Windows.Forms.Timer startupWindowTimer = new System.Windows.Forms.Timer();
         private bool dataDownloadInProgressFlag = true;
@@ -3863,7 +3863,7 @@ namespace RenneVio.WeatherAlert.UI
 
         private void menuItemAlertSettings_Click(object sender, EventArgs e)
         {
-            this.showSettings(SettingsPane.MainCondition);
+            this.showSettings(SettingsPane.ConditionNotifications);
             this.drawIcons();
         }
 

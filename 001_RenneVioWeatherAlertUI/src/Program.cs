@@ -20,6 +20,8 @@ using System.Reflection;
 
 namespace RenneVio.WeatherAlert.UI
 {
+    using Settings = Properties.Settings;
+
     class Program
         : MarshalByRefObject
         , IExceptionHandledApplicationInformation
@@ -34,6 +36,7 @@ namespace RenneVio.WeatherAlert.UI
         internal static readonly DateTime g_startTime = DateTime.Now;
         private static bool g_wasJustUpdated = false;
         private static bool g_justCrashed = false;
+        internal const string PARTNERID = "YOUR_PARTNER_ID";
 
         public void Activate()
         {

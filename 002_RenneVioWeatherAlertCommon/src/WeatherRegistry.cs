@@ -33,7 +33,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// The IDs of all locations being monitored
 		/// </summary>
-		public static string[] locationIDs
+		public static string[] LocationIds
 		{
 			get
 			{
@@ -63,7 +63,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// The names of all locations being monitored
 		/// </summary>
-		public static string[] locationNames
+		public static string[] LocationNames
 		{
 			get
 			{
@@ -89,7 +89,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// The index of the location whose forecast is being viewed
 		/// </summary>
-		public static int whichLocation
+		public static int WhichLocation
 		{
 			get 
 			{
@@ -97,7 +97,7 @@ namespace RenneVio.WeatherAlert.Common
 				// An out-of-range saved index is reset to 0 and written back. With no locations
 				// this also yields 0.
 				if (currentLocation >= locationCount)
-					whichLocation = currentLocation = 0;
+					WhichLocation = currentLocation = 0;
 				return currentLocation;
 			}
 			set {setRegistryValue("Locations", "Current", value);}
@@ -106,7 +106,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// The ID of the location whose forecast is being viewed.
 		/// </summary>
-		public static string currentId
+		public static string CurrentId
 		{
 			get
 			{
@@ -114,8 +114,8 @@ namespace RenneVio.WeatherAlert.Common
 				{
 					// The index is already clamped, so this check mainly covers an empty list,
 					// which returns "".
-					if (whichLocation < locationCount)
-						return locationIDs[whichLocation];
+					if (WhichLocation < locationCount)
+						return LocationIds[WhichLocation];
 					else
 						return "";
 				}
@@ -143,7 +143,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// Display standard or metric units?
 		/// </summary>
-		public static bool useStandardUnits
+		public static bool UseStandardUnits
 		{
 			get 
 			{
@@ -168,7 +168,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// NWS Weather Alerts
 		/// </summary>
-		public static bool showNwsAlerts
+		public static bool ShowNwsAlerts
 		{
 			get { return getRegistryValue("Program Options","ShowNwsAlerts",true); }
 			set { setRegistryValue("Program Options","ShowNwsAlerts",value); }
@@ -177,7 +177,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// Alert on inclement weather?
 		/// </summary>
-		public static bool alertOnInclement
+		public static bool AlertOnInclement
 		{
 			get {return getRegistryValue("Alert Options","AlertOnInclement",true);}
 			set {setRegistryValue("Alert Options","AlertOnInclement",value);}
@@ -186,7 +186,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// Alert on inclement weather ending?
 		/// </summary>
-		public static bool alertOnInclementStop
+		public static bool AlertOnInclementStop
 		{
 			get {return getRegistryValue("Alert Options","AlertOnInclementStop",true);}
 			set {setRegistryValue("Alert Options","AlertOnInclementStop",value);}
@@ -195,7 +195,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// Alert on temp above a threshold?
 		/// </summary>
-		public static bool alertOnTempAbove
+		public static bool AlertOnTempAbove
 		{
 			get {return getRegistryValue("Alert Options","AlertOnTempAbove",true);}
 			set {setRegistryValue("Alert Options","AlertOnTempAbove",value);}
@@ -204,16 +204,16 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// Alert on temp below a threshold?
 		/// </summary>
-		public static bool alertOnTempBelow
+		public static bool AlertOnTempBelow
 		{
 			get {return getRegistryValue("Alert Options","AlertOnTempBelow",true);}
 			set {setRegistryValue("Alert Options","AlertOnTempBelow",value);}
 		}
 
 		/// <summary>
-		/// Temp must be higher than this to alert.  In F if useStandardUnits true, else in C.
+		/// Temp must be higher than this to alert.  In F if UseStandardUnits true, else in C.
 		/// </summary>
-		public static int tempAboveThreshold
+		public static int TempAboveThreshold
 		{
 			get 
 			{
@@ -221,7 +221,7 @@ namespace RenneVio.WeatherAlert.Common
 				// the current units, so switching units keeps the same threshold. The default is
 				// 70 F.
 				int above = getRegistryValue("Alert Options","TempAboveThreshold",70);
-				if (!useStandardUnits)
+				if (!UseStandardUnits)
 					return CommonUtilities.FToC(above);
 				else
 					return above;
@@ -230,22 +230,22 @@ namespace RenneVio.WeatherAlert.Common
 			{
 				// Input in Celsius is converted to Fahrenheit before it is stored.
 				int val = value;
-                if (!useStandardUnits)
+                if (!UseStandardUnits)
                     val = CommonUtilities.CToF(val);
                 setRegistryValue("Alert Options", "TempAboveThreshold", val);
             }
 		}
 
 		/// <summary>
-		/// Temp must be lower than this to alert.  In F if useStandardUnits true, else in C.
+		/// Temp must be lower than this to alert.  In F if UseStandardUnits true, else in C.
 		/// </summary>
-		public static int tempBelowThreshold
+		public static int TempBelowThreshold
 		{
 			get 
 			{
 				// Stored in Fahrenheit like the above-threshold value; the default is 32 F.
 				int below = getRegistryValue("Alert Options","TempBelowThreshold",32);
-				if (!useStandardUnits)
+				if (!UseStandardUnits)
 					return CommonUtilities.FToC(below);
 				else
 					return below;
@@ -253,7 +253,7 @@ namespace RenneVio.WeatherAlert.Common
 			set
 			{
 				int val = value;
-				if (!useStandardUnits)
+				if (!UseStandardUnits)
 					val = CommonUtilities.CToF(val);
 				setRegistryValue("Alert Options","TempBelowThreshold",val);
 			}
@@ -264,7 +264,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// 	False = use the "feels like" temp
 		/// 	True = use the actual temp
 		/// </summary>
-		public static bool useActualTempForAlerts
+		public static bool UseActualTempForAlerts
 		{
 			get {return getRegistryValue("Alert Options","UseActualTemp",true);}
 			set {setRegistryValue("Alert Options","UseActualTemp",value);}
@@ -273,12 +273,12 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// Show various alerts in tray?
 		/// </summary>
-		public static bool showTempAlertsInTray
+		public static bool ShowTempAlertsInTray
 		{
 			get {return getRegistryValue("Alert Options","ShowTempAlertsInTray",true);}
 			set {setRegistryValue("Alert Options","ShowTempAlertsInTray",value);}
 		}
-		public static bool showNwsAlertsInTray
+		public static bool ShowNwsAlertsInTray
 		{
 			get {return getRegistryValue("Alert Options","ShowNwsAlertsInTray",true);}
 			set {setRegistryValue("Alert Options","ShowNwsAlertsInTray",value);}
@@ -287,7 +287,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// Display a degree symbol after the temp in the tray?
 		/// </summary>
-		public static bool showDegreeSymbolInTray
+		public static bool ShowDegreeSymbolInTray
 		{
 			get {return getRegistryValue("Program Options","DegreeSymbolInTray",true);}
 			set {setRegistryValue("Program Options","DegreeSymbolInTray",value);}
@@ -296,7 +296,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// Play a sound on a weather alert?
 		/// </summary>
-		public static bool playNwsSound
+		public static bool PlayNwsSound
 		{
 			get { return getRegistryValue("Alert Options","EnableNwsSound",true); }
 			set { setRegistryValue("Alert Options","EnableNwsSound",value); }
@@ -310,12 +310,12 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// Play a sound on a change in weather conditions?
 		/// </summary>
-		public static bool playConditionSound
+		public static bool PlayConditionSound
 		{
 			get { return getRegistryValue("Alert Options","EnableConditionSound",true); }
 			set { setRegistryValue("Alert Options","EnableConditionSound",value); }
 		}
-		public static string conditionSoundFile
+		public static string ConditionSoundFile
 		{
 			get { return getRegistryValue("Alert Options","ConditionSoundfile"); }
 			set { setRegistryValue("Alert Options","ConditionSoundfile",value); }
@@ -331,7 +331,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// Mute all alert sounds
 		/// </summary>
-		public static bool muteAllSounds
+		public static bool MuteAllSounds
 		{
 			get { return getRegistryValue("Alert Options",
 											 "MuteAllSounds",false); }
@@ -342,7 +342,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// Mute alert sounds between two hours (inclusive)
 		/// </summary>
-		public static bool muteBetweenHours
+		public static bool MuteBetweenHours
 		{
 			get { return getRegistryValue("Alert Options",
 											 "RangedMute",false); }
@@ -350,26 +350,26 @@ namespace RenneVio.WeatherAlert.Common
 									  "RangedMute",value); }
 		}
 
-		public static bool muteByRange
+		public static bool MuteByRange
 		{
 			get
 			{
-				if (muteBetweenHours)
+				if (MuteBetweenHours)
 				{
 					// This branch handles a range that wraps past midnight by shifting hours so
 					// the range starts at 0. With begin 22 and end 8 the offset is 2: at 23h
 					// current is 1, which is below 10, so sounds are muted; at 9h current is 11,
 					// so they are not.
-					if (muteBeginHour > muteEndHour && muteBeginHour < 24 && muteEndHour > 0)
+					if (MuteBeginHour > MuteEndHour && MuteBeginHour < 24 && MuteEndHour >= 0)
 					{
-						int offset = 24 - muteBeginHour;
+						int offset = 24 - MuteBeginHour;
 						int current = DateTime.Now.Hour + offset;
 						if (current >= 24)
 							current -= 24;
-						return (DateTime.Now.Hour + offset >= 0 && current < muteEndHour + offset);
+						return (DateTime.Now.Hour + offset >= 0 && current < MuteEndHour + offset);
                     }
 					else
-						return (muteBeginHour <= DateTime.Now.Hour && muteEndHour > DateTime.Now.Hour);
+						return (MuteBeginHour <= DateTime.Now.Hour && MuteEndHour > DateTime.Now.Hour);
 				}
 				return false;
 			}
@@ -378,7 +378,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// Start muting here
 		/// </summary>
-		public static int muteBeginHour
+		public static int MuteBeginHour
 		{
 			get { return getRegistryValue("Alert Options",
 											 "MuteBegin",22); }
@@ -389,7 +389,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// End muting at the start of this hour
 		/// </summary>
-		public static int muteEndHour
+		public static int MuteEndHour
 		{
 			get { return getRegistryValue("Alert Options",
 											 "MuteEnd",8); }
@@ -404,7 +404,7 @@ namespace RenneVio.WeatherAlert.Common
 		///		False = Mini
 		///		Null = Closed
 		/// </summary>
-		public static MainWindowState windowState
+		public static MainWindowState WindowState
 		{
 			// Stored as an int; a missing value gives Full.
 			get {return (MainWindowState)getRegistryValue("Program Options","WhichWindowState",(int)MainWindowState.Full);}
@@ -414,13 +414,13 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// Which map do we last use?
 		/// </summary>
-		public static int previousMapIndex
+		public static int PreviousMapIndex
 		{
 			get {return getRegistryValue("Program Options","LastUsedRadar",0);}
 			set {setRegistryValue("Program Options","LastUsedRadar",value);}
 		}
 
-		public static bool showViewToolbar
+		public static bool ShowViewToolBar
 		{
 			get { return getRegistryValue("Program Options","ShowViewToolbar",true);}
 			set { setRegistryValue("Program Options","ShowViewToolbar",value);}
@@ -429,7 +429,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// Place forecast window directly underneath the current location?
 		/// </summary>
-		public static bool forecastNextTo
+		public static bool ForecastNextTo
 		{
 			get {return getRegistryValue("Program Options","ForecastLocation",true);}
 			set {setRegistryValue("Program Options","ForecastLocation",value);}
@@ -441,7 +441,7 @@ namespace RenneVio.WeatherAlert.Common
 		///      5 = see five days
 		///      10 = see ten days
 		/// </summary>
-		public static int numDayForecast
+		public static int ForecastNumberOfDays
 		{
 			get 
 			{
@@ -454,7 +454,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// Use standard (vs. natural) scrolling
 		///		Artifact of how MouseRoller was written
 		/// </summary>
-		public static bool scrollNormal
+		public static bool ScrollNormal
 		{
 			get {return getRegistryValue("Program Options","ScrollNormal",true);}
 			set {setRegistryValue("Program Options","ScrollNormal",value);}
@@ -463,7 +463,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// Do the cool animation when resizing the program window
 		/// </summary>
-		public static bool doResizeAnim
+		public static bool DoResizeAnimation
 		{
 			get {return getRegistryValue("Program Options","ResizeAnim",true);}
 			set {setRegistryValue("Program Options","ResizeAnim",value);}
@@ -472,7 +472,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// Do the cool fade-out animation when exiting
 		/// </summary>
-		public static bool doExitFade
+		public static bool DoExitFade
 		{
 			get {return getRegistryValue("Program Options","ExitFade",true);}
 			set {setRegistryValue("Program Options","ExitFade",value);}
@@ -500,7 +500,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// Use system color for tray background?
 		/// </summary>
-		public static bool UseSysTrayColor
+		public static bool UseSystemTrayColor
 		{
 			get { return getRegistryValue("Program Options","TrayTempSysColor",false); }
 			set { setRegistryValue("Program Options","TrayTempSysColor",value);	}
@@ -532,7 +532,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// Display temp in tray?
 		/// </summary>
-		public static bool showTempInTray
+		public static bool ShowTempInTray
 		{
 			get {return getRegistryValue("Program Options","TrayTemperature",true);}
 			set {setRegistryValue("Program Options","TrayTemperature",value);}
@@ -541,7 +541,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// Display the condition icon in the tray?
 		/// </summary>
-		public static bool showIconInTray
+		public static bool ShowIconInTray
 		{
 			get {return getRegistryValue("Program Options","TrayCondition",false);}
 			set {setRegistryValue("Program Options","TrayCondition",value);}
@@ -559,7 +559,7 @@ namespace RenneVio.WeatherAlert.Common
 		///      7 = 12h
 		///      8 = 24h
 		/// </summary>
-		public static int traySwitchInterval
+		public static int TraySwitchInterval
 		{
 			get {return getRegistryValue("Program Options","TraySwitchInterval",3);}
 			set {setRegistryValue("Program Options","TraySwitchInterval",value);}
@@ -568,7 +568,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// Exit to System Tray?
 		/// </summary>
-		public static bool exitToTray
+		public static bool ExitToTray
 		{
 			get {return getRegistryValue("Program Options","ExitToTray",true);}
 			set {setRegistryValue("Program Options","ExitToTray",value);}
@@ -577,7 +577,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// Minimize to System Tray?
 		/// </summary>
-		public static bool minToTray
+		public static bool MinToTray
 		{
 			get {return getRegistryValue("Program Options","MinimizeToTray",true);}
 			set {setRegistryValue("Program Options","MinimizeToTray",value);}
@@ -586,7 +586,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// Has this user already counted in usage stats?
 		/// </summary>
-		public static bool alreadyCountedInstall
+		public static bool AlreadyCountedInstall
 		{
 			get { 
 				// This marker lives in the parent key of regPath, outside the program key, so
@@ -663,7 +663,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// Start with Windows in Normal state?
 		/// </summary>
-		public static bool startNormal
+		public static bool StartNormal
 		{
 			get { return getRegistryValue("Program Options","StartNormal",true);}
 			set { setRegistryValue("Program Options","StartNormal",value);}
@@ -673,7 +673,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// Wait this many seconds before downloading when the program starts
 		/// </summary>
-		public static int initialUpdateDelay
+		public static int InitialUpdateDelay
 		{
 			get {return getRegistryValue("Program Options","InitialDownloadDelay",0);}
 			set {setRegistryValue("Program Options","InitialDownloadDelay",value);}
@@ -703,7 +703,7 @@ namespace RenneVio.WeatherAlert.Common
 		///		 1 = Day
 		///		 7 = Week
 		/// </summary>
-		public static int autoUpdateInterval
+		public static int AutoUpdateInterval
 		{
 			get {return getRegistryValue("Program Options","AutoUpdateInterval",28);}
 			set {setRegistryValue("Program Options","AutoUpdateInterval",value);}
@@ -712,7 +712,7 @@ namespace RenneVio.WeatherAlert.Common
 		/// <summary>
 		/// Automatically check for updates every x days
 		/// </summary>
-		public static bool autoUpdate
+		public static bool AutoUpdate
 		{
 			get {return getRegistryValue("Program Options","AutoUpdate",true);}
 			set {setRegistryValue("Program Options","AutoUpdate",value);}
@@ -722,14 +722,14 @@ namespace RenneVio.WeatherAlert.Common
 		/// Ready to update?
 		///		Here because it includes other settings
 		/// </summary>
-		public static bool readyToUpdate
+		public static bool ReadyToUpdate
 		{
 			get 
 			{
 				// Requires a monitored location. Reading has a side effect: when an update is due,
 				// it records now as the last update, so an immediate second read returns false
 				// until the interval passes again.
-				if (autoUpdate && currentId.Length != 0)
+				if (AutoUpdate && CurrentId.Length != 0)
 				{
 					string lastUpdate = getRegistryValue("Program Options","LastAutoUpdate");
 					bool dUp = true;
@@ -743,7 +743,7 @@ namespace RenneVio.WeatherAlert.Common
 								CultureInfo.InvariantCulture);
 							// The next check is the last check plus the interval in days, 28 by
 							// default.
-							DateTime next = last.AddDays(autoUpdateInterval);
+							DateTime next = last.AddDays(AutoUpdateInterval);
 							dUp = next.CompareTo(DateTime.Now) < 0;
 						}
 						catch (ArgumentException)
@@ -771,11 +771,11 @@ namespace RenneVio.WeatherAlert.Common
 
 		// The following 2 properties are not stored in the registry, 
 		// but I still like having smart properties when I can.
-		public static bool showForceUpdate
+		public static bool ShowForceUpdate
 		{
 			get {return true;}
 		}
-		public static bool showHideAds
+		public static bool ShowHideAds
 		{
 			get {return true;}
 		}
