@@ -51,6 +51,14 @@ namespace WeatherAlert.Tests
 		}
 
 		[Fact]
+		public void TrayFontIsKept()
+		{
+			WeatherRegistry.TrayFont = new System.Drawing.Font("Courier New", 9, System.Drawing.FontStyle.Italic);
+			Assert.Equal(9, WeatherRegistry.TrayFont.Size);
+			Assert.Equal(System.Drawing.FontStyle.Italic, WeatherRegistry.TrayFont.Style);
+		}
+
+		[Fact]
 		public void MuteByRangeFollowsTheHoursAcrossMidnight()
 		{
 			int hour = DateTime.Now.Hour;

@@ -1063,9 +1063,9 @@ namespace RenneVio.WeatherAlert.UI
 
         private void MainForm_Layout(object sender, LayoutEventArgs e)
         {
-            // Startup configuration runs at most twice, and only for layouts of the form itself.
-            // It is skipped while quitting.
-            if (this.layoutCount <= 1 && !QuitOverride && e.AffectedControl == this)
+            // Startup configuration runs at most twice, and only for layouts of the form itself
+            // (Mono raises those with no affected control). It is skipped while quitting.
+            if (this.layoutCount <= 1 && !QuitOverride && (e.AffectedControl == this || e.AffectedControl == null))
             {
                 this.StartupWindowConfig();
                 this.layoutCount++;

@@ -518,13 +518,11 @@ namespace RenneVio.WeatherAlert.Common
 				if (fTest == null || fTest.Length == 0)
 					return new Font("Arial",7, FontStyle.Bold,GraphicsUnit.Point);
 				else
-					//see http://www.codeproject.com/dotnet/FontSerialization.asp
-					return Font.FromLogFont(fTest);
+					return (Font)new FontConverter().ConvertFromInvariantString(fTest);
 			}
 			set
 			{
-				string fontSerial = "";
-				value.ToLogFont(fontSerial);
+				string fontSerial = new FontConverter().ConvertToInvariantString(value);
 				setRegistryValue("Program Options","TrayFont",fontSerial);
 			}
 		}
