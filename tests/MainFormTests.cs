@@ -1,0 +1,99 @@
+using System.Windows.Forms;
+using RenneVio.WeatherAlert.Common;
+using RenneVio.WeatherAlert.UI;
+using Xunit;
+
+namespace WeatherAlert.Tests
+{
+	public class MainFormTests
+	{
+		[Fact]
+		public void AfterAnUpdateTheWindowShowsTheConditionsAndForecast()
+		{
+			using (new StandIn())
+			{
+				WeatherRegistry.UseStandardUnits = true;
+				MainForm form = Ui.Start("USOK0555");
+				try
+				{
+					Assert.Contains("Tulsa, OK", Ui.Field<GroupBox>(form, "NowGroup").Text);
+					Assert.Contains("72", Ui.Field<Label>(form, "Temperature").Text);
+					Assert.Contains("Thunderstorms", Ui.Field<Label>(form, "Condition").Text);
+					Label[] highs = Ui.Field<Label[]>(form, "Highs");
+					Assert.Contains("79", highs[0].Text);
+				}
+				finally
+				{
+					Ui.Close(form);
+				}
+			}
+		}
+
+		[Fact]
+		public void WithNoLocationTheProgramAsksForOne()
+		{
+			using (new StandIn())
+			{
+				string pane = null;
+				Ui.WhenShown<SettingsForm>(settings =>
+					{
+						pane = Ui.Field<TreeView>(settings, "SettingsTree").SelectedNode.Text;
+						settings.Close();
+					},
+					() => Ui.Close(Ui.Start()));
+				Assert.Equal("Locations", pane);
+			}
+		}
+
+		[Fact]
+		public void TheLocationMenuSwitchesLocation()
+		{
+			using (new StandIn())
+			{
+				MainForm form = Ui.Start("USOK0555", "USCA0982");
+				try
+				{
+					GroupBox now = Ui.Field<GroupBox>(form, "NowGroup");
+					Ui.Field<MenuItem>(form, "menuItemLocation").MenuItems[1].PerformClick();
+					Ui.Pump(() => now.Text.Contains("San Diego"));
+					Assert.Equal(1, WeatherRegistry.WhichLocation);
+				}
+				finally
+				{
+					Ui.Close(form);
+				}
+			}
+		}
+
+		[Fact]
+		public void SettingsOkWritesTheRegistryAndCancelDoesNot()
+		{
+			using (new StandIn())
+			{
+				MainForm form = Ui.Start("USOK0555");
+				try
+				{
+					WeatherRegistry.ExitToTray = true;
+					Ui.WhenShown<SettingsForm>(settings =>
+						{
+							Ui.Field<CheckBox>(settings, "TrayOnClose").Checked = false;
+							Ui.Field<Button>(settings, "Cancel").PerformClick();
+						},
+						() => form.showSettings(SettingsPane.TrayOptions));
+					Assert.True(WeatherRegistry.ExitToTray);
+					Ui.WhenShown<SettingsForm>(settings =>
+						{
+							Ui.Field<CheckBox>(settings, "TrayOnClose").Checked = false;
+							Ui.Field<Button>(settings, "OKButton").PerformClick();
+						},
+						() => form.showSettings(SettingsPane.TrayOptions));
+					Assert.False(WeatherRegistry.ExitToTray);
+				}
+				finally
+				{
+					Ui.Close(form);
+				}
+			}
+		}
+	}
+}
