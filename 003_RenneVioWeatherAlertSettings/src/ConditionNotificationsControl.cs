@@ -53,6 +53,11 @@ namespace RenneVio.WeatherAlert.Settings
             // ResourceManager before the tray icon is stored.
             this.forBallonTip = balloonTipIcon;
         }
+
+        public void setBalloonTipIcon(NotifyIcon balloonTipIcon)
+        {
+            this.forBallonTip = balloonTipIcon;
+        }
 					
 			
 		/// <summary>
@@ -325,9 +330,9 @@ namespace RenneVio.WeatherAlert.Settings
 
             // The balloon is requested with a 15000 millisecond timeout, and a false return is the
             // only failure signal handled here.
-            if (!RenneVio.WeatherAlert.Common.CommonUtilities.showBalloonTip(this.localizedStrings.GetString("TestAlertTitle"),
+            if (!RenneVio.WeatherAlert.Common.CommonUtilities.ShowBalloonTip(this.localizedStrings.GetString("TestAlertTitle"),
                this.localizedStrings.GetString("TestAlertMsg"),
-               15000, RenneVio.WeatherAlert.Common.CommonUtilities.BalloonStyle.Error, false, forBallonTip))
+               15000, ToolTipIcon.Error, false, forBallonTip))
             {
                 //This means we couldn't display the balloon (couldn't find notifyIcon
                 MessageBox.Show(this.localizedStrings.GetString("TestAlertErrorMsg"),

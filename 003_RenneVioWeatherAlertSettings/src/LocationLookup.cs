@@ -47,6 +47,7 @@ namespace RenneVio.WeatherAlert.Settings {
 			System.Xml.XmlTextReader locSearchReader = null;
 			try {
 				try {
+					NoLocations = false;
 					locSearchReader = new System.Xml.XmlTextReader(new WebClient().OpenRead(SearchURL + locationNameOrZip));
 					// Stops the reader from resolving external references in the reply.
 					locSearchReader.XmlResolver = null;
@@ -74,10 +75,6 @@ namespace RenneVio.WeatherAlert.Settings {
 							break;
 						}
 					}
-					// Also reached after the "err" break, so a service-reported no-match ends with
-					// NoLocations false; the click handler then tells it apart by comparing the
-					// shown text with NoMatchesMsg.
-					NoLocations = false;
 				} catch (WebException) {
 					locations.Add(new RenneVio.WeatherAlert.Data.WeatherLocation(localizedStrings.GetString("NoConnectionMsg")));
 					NoLocations = true;
@@ -199,6 +196,7 @@ namespace RenneVio.WeatherAlert.Settings {
 			this.locationChoices.Visible = ((bool)(resources.GetObject("locationChoices.Visible")));
 			this.locationChoices.TextChanged += new System.EventHandler(this.locationChoices_SelectionChangeCommitted);
 			this.locationChoices.SelectionChangeCommitted += new System.EventHandler(this.locationChoices_SelectionChangeCommitted);
+			this.locationChoices.SelectedIndexChanged += new System.EventHandler(this.locationChoices_SelectionChangeCommitted);
 			// 
 			// locationChoicesLabel
 			// 

@@ -6,7 +6,6 @@ using System.Resources;
 using System.Globalization;
 using System.Reflection;
 using RenneVio.WeatherAlert.Data;
-using RenneVio.WeatherAlert.Net;
 
 namespace RenneVio.WeatherAlert.Settings
 {

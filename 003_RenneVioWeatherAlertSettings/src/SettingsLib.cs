@@ -5,6 +5,7 @@ namespace RenneVio.WeatherAlert.Settings
 {
 	/// <summary>
 	/// Flags available for configuring real-time icon information.
+	/// Values combine bitwise, and None must stay zero because HasTrayIcon compares against it.
 	/// </summary>
 	[Flags]
 	public enum TrayIcons

@@ -482,8 +482,8 @@ namespace RenneVio.WeatherAlert.Settings
                 }
                 catch (System.ArgumentException)
                 {
-                    // The fallback depends on the current unit, so during a unit change it uses
-                    // the old unit.
+                    // The fallback depends on the current unit; a unit change sets the new unit
+                    // before converting.
                     if (alertTempsInF)
                         TempAboveThreshold.Value = 70;
                     else
@@ -570,8 +570,9 @@ namespace RenneVio.WeatherAlert.Settings
                 {
                     if (!alertTempsInF)
                     {
-                        // Conversion runs before alertTempsInF is updated. A converted value
-                        // outside -50..100 is replaced by the fallback for the old unit.
+                        // The unit is set first, so a converted value outside -50..100 is
+                        // replaced by the fallback for the new unit.
+                        alertTempsInF = true;
                         HighTemperatureThreshold = CommonUtilities.CToF(HighTemperatureThreshold);
                         LowTemperatureThreshold = CommonUtilities.CToF(LowTemperatureThreshold);
                     }
@@ -581,13 +582,12 @@ namespace RenneVio.WeatherAlert.Settings
                 {
                     if (alertTempsInF)
                     {
+                        alertTempsInF = false;
                         HighTemperatureThreshold = CommonUtilities.FToC(HighTemperatureThreshold);
                         LowTemperatureThreshold = CommonUtilities.FToC(LowTemperatureThreshold);
                     }
                     UnitLabelAbove.Text = UnitLabelBelow.Text = this.localizedStrings.GetString("CelsiusDisplayText");
                 }
-                // The flag is updated last, after the thresholds are in the new unit.
-                alertTempsInF = value;
             }
         }
 
