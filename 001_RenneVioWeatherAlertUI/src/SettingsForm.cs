@@ -404,6 +404,7 @@ namespace RenneVio.WeatherAlert.UI
 			{
 				mainOptionsControl1.TrayEnabled = true;
 			}
+			NwsAlertSettings.TrayEnabled = ConditionNotificationSettings.TrayEnabled = InclementAlertSettings.TrayEnabled = TemperatureAlertSettings.TrayEnabled = mainOptionsControl1.TrayEnabled;
 
 			SendToTrayGroup.Enabled = TemperatureCheckbox.Checked || ConditionIconCheckbox.Checked;
 		}
