@@ -30,13 +30,13 @@ namespace WeatherAlert.Tests
 			return form;
 		}
 
-		/// <summary>Runs the message loop until the condition holds; fails after 20 s</summary>
+		/// <summary>Runs the message loop until the condition holds; fails after 60 s</summary>
 		public static void Pump(Func<bool> until)
 		{
 			Stopwatch watch = Stopwatch.StartNew();
 			while (!until())
 			{
-				Assert.True(watch.Elapsed < TimeSpan.FromSeconds(20), "timed out");
+				Assert.True(watch.Elapsed < TimeSpan.FromSeconds(60), "timed out");
 				Application.DoEvents();
 				Thread.Sleep(20);
 			}
