@@ -75,10 +75,13 @@ namespace WeatherAlert.Tests
 			return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
 		}
 
+		/// <summary>Disposes the main window and closes what it left open, such as balloons</summary>
 		public static void Close(MainForm form)
 		{
 			form.QuitOverride = true;
 			form.Dispose();
+			foreach (Form open in new System.Collections.ArrayList(Application.OpenForms))
+				open.Close();
 		}
 	}
 }

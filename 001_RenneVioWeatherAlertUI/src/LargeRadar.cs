@@ -208,10 +208,11 @@ namespace RenneVio.WeatherAlert.UI
             {
                 try
                 {
-                    // The image is shown only if its source is still the selected map; otherwise
-                    // only the unsubscribe in the finally block runs.
+                    // The image is shown only if its source is still the selected map and it
+                    // loaded; otherwise only the unsubscribe in the finally block runs, and the
+                    // retry button stays up.
                     if (radar != null
-                        && stillImage == radar.StaticImage)
+                        && stillImage == radar.StaticImage && stillImage.GetValue() != null)
                     {
                         // A clone is shown, so the picture box does not share the cached image
                         // with the lazy property.

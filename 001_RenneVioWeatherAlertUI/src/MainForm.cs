@@ -1641,6 +1641,9 @@ namespace RenneVio.WeatherAlert.UI
                     components.Dispose();
                 }
 
+                SingleRadar.ImageDownloadStepComplete -= mainWeatherData_ImageDownloadStepComplete;
+                SingleRadar.RadarDownloadComplete -= RadarHandler;
+
                 // attempt to delete any data directories. 
                 try
                 {
@@ -2145,6 +2148,12 @@ namespace RenneVio.WeatherAlert.UI
 
                 this.DataDownloadInProgress = false;
                 this.displayData();
+
+                // The saved view needs data, so a shown window takes it on once an update is in.
+                if (this.Visible)
+                {
+                    this.changeViewSetting();
+                }
 
                 // prevCondition and prevTemp were captured in updateData before the cache
                 // refreshed. The sound plays only when doAlertCheck actually showed a balloon.
@@ -4148,6 +4157,8 @@ namespace RenneVio.WeatherAlert.UI
             }
             this.checkBoxMapAnimate.Enabled = false;
             this.imageProgress.Hide();
+            // The first map shown hid the button; it comes back in the radar view.
+            this.retryButton.Visible = this.pictureBoxRadarImage.Visible;
             this.retryButton.BringToFront();
             this.Refresh();
         }
@@ -4324,6 +4335,14 @@ namespace RenneVio.WeatherAlert.UI
                 { 
                     this.RadarHandler(sender, e);
                 });
+                return;
+            }
+
+            // Frames of the selected map that could not be had are shown as a still map that could
+            // not be had.
+            if (e != null && e.GetImages() == null && sender == this.mapList.SelectedItem)
+            {
+                this.DisplayRadarError("Could not display map.", false);
                 return;
             }
 

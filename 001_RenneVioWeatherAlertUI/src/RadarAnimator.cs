@@ -220,7 +220,8 @@ namespace RenneVio.WeatherAlert.UI {
                         else
                             return;
                     }
-                    else
+                    // A stop during the sleep leaves the index on the frame shown.
+                    else if (AnimateMaps)
                         ++m_currentImageIndex;
                 }
                 catch (ThreadAbortException) {
