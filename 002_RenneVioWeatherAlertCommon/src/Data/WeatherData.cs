@@ -135,7 +135,7 @@ namespace RenneVio.WeatherAlert.Data
 				FileInfo cached = new FileInfo(file);
 				double age = cached.Exists ? (DateTime.UtcNow - cached.LastWriteTimeUtc).TotalMinutes : CacheMinutes;
 				bool useCache = !forceOverride && age >= 0 && age < CacheMinutes;
-				byte[] reply = useCache ? File.ReadAllBytes(file) : download(string.Format(FeedUrl, locationId, useStandardUnits ? "s" : "m"));
+				byte[] reply = useCache ? File.ReadAllBytes(file) : Radar.SingleRadar.Download(new Uri(string.Format(FeedUrl, locationId, useStandardUnits ? "s" : "m")), null);
 				XmlDocument document = new XmlDocument();
 				document.XmlResolver = null;
 				document.Load(new MemoryStream(reply));
@@ -159,20 +159,6 @@ namespace RenneVio.WeatherAlert.Data
 			catch (XmlException)
 			{
 				return setData(null, DownloadResult.NoData);
-			}
-		}
-
-		private static byte[] download(string url)
-		{
-			// WebRequest.DefaultWebProxy (http_proxy under Mono) carries the request.
-			WebRequest request = WebRequest.Create(url);
-			request.Timeout = 30000;
-			using (WebResponse response = request.GetResponse())
-			using (Stream stream = response.GetResponseStream())
-			using (MemoryStream buffer = new MemoryStream())
-			{
-				stream.CopyTo(buffer);
-				return buffer.ToArray();
 			}
 		}
 
