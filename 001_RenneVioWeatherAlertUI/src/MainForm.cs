@@ -152,6 +152,7 @@ namespace RenneVio.WeatherAlert.UI
         private bool m_ranFromUpdate;
         private bool m_crashedOnLastRun;
         private int layoutCount;
+        private bool loaded;
         private int outerPadding;
         private int titlePlusMenuPadding;
         private int widthWithForecast;
@@ -973,6 +974,7 @@ namespace RenneVio.WeatherAlert.UI
             this.Closing += new System.ComponentModel.CancelEventHandler(this.MainForm_Closing);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.MainForm_KeyPress);
             this.Move += new System.EventHandler(this.MainForm_Move);
+            this.Resize += new System.EventHandler(this.MainForm_Resize);
             this.SystemColorsChanged += new System.EventHandler(this.MainForm_SystemColorsChanged);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.ForecastStatus)).EndInit();
@@ -1031,6 +1033,7 @@ namespace RenneVio.WeatherAlert.UI
 
             SingleRadar.ImageDownloadStepComplete += mainWeatherData_ImageDownloadStepComplete;
             SingleRadar.RadarDownloadComplete += RadarHandler;
+            CommonUtilities.Uninstalling += CommonUtilities_Uninstalling;
 
             this.mainWeatherData.WeatherUpdateComplete += WeatherData_weatherUpdateComplete;
             this.m_ranFromUpdate = updated;
@@ -1143,6 +1146,14 @@ namespace RenneVio.WeatherAlert.UI
 
         private void MainForm_Load(object sender, EventArgs e)
         {
+            // Mono raises Load again when a changed ShowInTaskbar recreates the window; the start
+            // work runs once.
+            if (this.loaded)
+            {
+                return;
+            }
+
+            this.loaded = true;
             this.initializeDimensionConstants();
 
             // Restore window location only if set
@@ -1567,11 +1578,11 @@ namespace RenneVio.WeatherAlert.UI
             this.TheTray.Visible = WeatherRegistry.ShowTempInTray || WeatherRegistry.ShowIconInTray;
             // The second icon is used only when both kinds are wanted, switching is off (-1) and
             // no alert is flashing. An alert collapses the display back to one alternating icon.
-            this.SecondTrayIcon.Visible = WeatherRegistry.ShowTempInTray && WeatherRegistry.ShowIconInTray && WeatherRegistry.TraySwitchInterval == -1 && !this.unviewedSWA;
+            this.SecondTrayIcon.Visible = WeatherRegistry.ShowTempInTray && WeatherRegistry.ShowIconInTray && WeatherRegistry.TraySwitchInterval == -1 && !this.FlashAlertInTray;
 
             if (WeatherRegistry.ShowTempInTray && WeatherRegistry.ShowIconInTray)
             {
-                if (!this.unviewedSWA && WeatherRegistry.TraySwitchInterval != -1)
+                if (!this.FlashAlertInTray && WeatherRegistry.TraySwitchInterval != -1)
                 {
                     // TraySwitchInterval is in seconds. For example, 5 gives 5000 ms. It is not
                     // applied during an alert, because handleSevereWeather sets a 1 s flash.
@@ -1636,6 +1647,11 @@ namespace RenneVio.WeatherAlert.UI
                     throw new NonfatalException("Timer stop failure in dispose", e, false);
                 }
 
+                // Mono's NotifyIcon(IContainer) does not join the container, so the icons are
+                // disposed here, while the display connection is still open.
+                this.TheTray.Dispose();
+                this.SecondTrayIcon.Dispose();
+
                 if (components != null)
                 {
                     components.Dispose();
@@ -1643,6 +1659,7 @@ namespace RenneVio.WeatherAlert.UI
 
                 SingleRadar.ImageDownloadStepComplete -= mainWeatherData_ImageDownloadStepComplete;
                 SingleRadar.RadarDownloadComplete -= RadarHandler;
+                CommonUtilities.Uninstalling -= CommonUtilities_Uninstalling;
 
                 // attempt to delete any data directories. 
                 try
@@ -1855,7 +1872,7 @@ namespace RenneVio.WeatherAlert.UI
                 this.BigTemps.Text = String.Empty;
 
                 // Tray tips
-                this.TheTray.Text = String.Empty;
+                this.TheTray.Text = Application.ProductName;
                 this.TheTray.Icon = this.Icon;
 
                 CommonUtilities.SwapPictureBoxImage(this.BigIcon, BaseWeatherDataSet.GetIconImage("-1", this.BigIcon.Size));
@@ -2281,9 +2298,12 @@ namespace RenneVio.WeatherAlert.UI
 
             this.unviewedSWA = true;
             this.prepTrayIcon();
-            // During an alert the tray icon alternates every second, whatever the configured
-            // interval.
-            this.trayIconTimer.Interval = 1000;
+            // While an alert flashes, the tray icon alternates every second, whatever the
+            // configured interval.
+            if (this.FlashAlertInTray)
+            {
+                this.trayIconTimer.Interval = 1000;
+            }
 
             // Before the first layout, the balloon and view change are deferred. MainForm_Layout
             // shows them once the window exists.
@@ -2346,6 +2366,17 @@ namespace RenneVio.WeatherAlert.UI
             this.mainWeatherData.UpdateCache(forceOverride);
         }
 
+        /// <summary>
+        /// An unviewed NWS alert flashes in the tray only when the NWS tray option is on.
+        /// </summary>
+        private bool FlashAlertInTray
+        {
+            get
+            {
+                return this.unviewedSWA && WeatherRegistry.ShowNwsAlertsInTray;
+            }
+        }
+
         private void drawIcons()
         {
             // draw big temp icon
@@ -2375,7 +2406,7 @@ namespace RenneVio.WeatherAlert.UI
             int trayTemp = this.mainWeatherData.NowData.TemperatureNoSymbol;
 
             // display any alert override
-            if (this.unviewedSWA)
+            if (this.FlashAlertInTray)
             {
                 // white on orange
                 fgColor = Color.White;
@@ -2455,7 +2486,9 @@ namespace RenneVio.WeatherAlert.UI
                         fontSize = 8F;
                     }
 
-                    using (Font tempFont = new Font("Arial", fontSize, FontStyle.Bold))
+                    // The chosen tray font gives the family and style; the size fits the text.
+                    using (Font trayFont = WeatherRegistry.TrayFont)
+                    using (Font tempFont = new Font(trayFont.FontFamily, fontSize, trayFont.Style))
                     {
                         using (SolidBrush brush = new System.Drawing.SolidBrush(fgColor))
                         {
@@ -2497,7 +2530,7 @@ namespace RenneVio.WeatherAlert.UI
                 }
 
                 // see if overrider text should be added
-                if (this.unviewedSWA)
+                if (this.FlashAlertInTray)
                 {
                     // The condition image is copied first so the original can be cleared to yellow
                     // and the copy drawn back over it. The yellow then shows only through the
@@ -2589,10 +2622,10 @@ namespace RenneVio.WeatherAlert.UI
             {
                 if (WeatherRegistry.ShowIconInTray && WeatherRegistry.ShowTempInTray)
                 {
-                    // A positive TraySwitchInterval, or an unviewed alert, makes one tray icon
+                    // A positive TraySwitchInterval, or an alert flashing, makes one tray icon
                     // alternate between temperature and condition. -1 means two icons side by
                     // side, which is handled below.
-                    if (WeatherRegistry.TraySwitchInterval > 0 || unviewedSWA)
+                    if (WeatherRegistry.TraySwitchInterval > 0 || this.FlashAlertInTray)
                     {
                         // trayShowingCondition holds what the previous tick showed, so true means
                         // this tick shows the temperature. The flag is then flipped for the next
@@ -3833,7 +3866,7 @@ namespace RenneVio.WeatherAlert.UI
             using(SettingsForm settings = new SettingsForm(whichPage, this.TheTray))
             {
                 this.AddOwnedForm(settings);
-                settings.ShowDialog();
+                settings.ShowDialog(this);
             }
             
             if (!this.QuitOverride)
@@ -3867,6 +3900,10 @@ namespace RenneVio.WeatherAlert.UI
                     this.initializeForecast();
                     this.displayForecastData();
                 }
+            }
+            else
+            {
+                this.Close();
             }
         }
 
@@ -3927,6 +3964,11 @@ namespace RenneVio.WeatherAlert.UI
                 this.AddOwnedForm(about);
                 about.ShowDialog();
             }
+
+            if (this.QuitOverride)
+            {
+                this.Close();
+            }
         }
 
         /// <summary>
@@ -3935,6 +3977,20 @@ namespace RenneVio.WeatherAlert.UI
         private void forceUpdate_Click(object sender, EventArgs e)
         {
             this.updateData(true);
+        }
+
+        /// <summary>
+        /// An uninstall, asked in About or Settings, closes that dialog, and the window then quits
+        /// rather than going to the tray. (Under Mono a window closed inside a dialog's loop leaves
+        /// the program running.)
+        /// </summary>
+        private void CommonUtilities_Uninstalling(object sender, EventArgs e)
+        {
+            this.QuitOverride = true;
+            foreach (Form owned in this.OwnedForms)
+            {
+                owned.Close();
+            }
         }
 
         private void QuitMenuEntry_Click(object sender, EventArgs e)
@@ -4390,6 +4446,24 @@ namespace RenneVio.WeatherAlert.UI
         private void TheTray_BalloonTipClicked(object sender, EventArgs e)
         {
             this.ShowMe();
+        }
+
+        private void MainForm_Resize(object sender, EventArgs e)
+        {
+            // Minimizing sends the window to the tray when the setting asks for it. HideMe keeps
+            // it on screen while no tray icon is shown, and ShowMe brings it back where it was.
+            if (this.WindowState == FormWindowState.Minimized && WeatherRegistry.MinToTray && this.Visible)
+            {
+                this.oldLoc = this.RestoreBounds.Location;
+                this.HideMe();
+
+                // Under Mono a hidden minimized window stays on the taskbar until the window is
+                // recreated, which this does; ShowMe sets it back.
+                if (!this.Visible)
+                {
+                    this.ShowInTaskbar = false;
+                }
+            }
         }
 
         private void MainForm_SystemColorsChanged(object sender, EventArgs e)

@@ -247,6 +247,7 @@ namespace RenneVio.WeatherAlert.UI
 			TrayAppearanceSettings.BackgroundColor = WeatherRegistry.TrayBGColor;
 			TrayAppearanceSettings.DisplayFont = WeatherRegistry.TrayFont;
 			TrayAppearanceSettings.ShowDegreeSymbol = WeatherRegistry.ShowDegreeSymbolInTray;
+			TrayAppearanceSettings.UseSystemTrayTextColor = WeatherRegistry.UseSystemTrayColor;
 			#endregion
 
 			#region Updates
@@ -356,6 +357,7 @@ namespace RenneVio.WeatherAlert.UI
 			WeatherRegistry.TrayBGColor = TrayAppearanceSettings.BackgroundColor;
 			WeatherRegistry.TrayFont = TrayAppearanceSettings.DisplayFont;
 			WeatherRegistry.ShowDegreeSymbolInTray = TrayAppearanceSettings.ShowDegreeSymbol;
+			WeatherRegistry.UseSystemTrayColor = TrayAppearanceSettings.UseSystemTrayTextColor;
 			#endregion
 
 			#region Updates

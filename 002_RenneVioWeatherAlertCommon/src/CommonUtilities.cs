@@ -1,10 +1,10 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Media;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
+using RenneVio.Utilities.General;
 using RenneVio.WeatherAlert.Data;
 
 namespace RenneVio.WeatherAlert.Common
@@ -132,6 +132,11 @@ namespace RenneVio.WeatherAlert.Common
 		}
 
 		/// <summary>
+		/// Raised after an uninstall deleted the settings and data: the main window quits
+		/// </summary>
+		public static event EventHandler Uninstalling;
+
+		/// <summary>
 		/// Asks, then deletes the settings and the weather data and quits
 		/// </summary>
 		public static void Uninstall()
@@ -145,11 +150,7 @@ namespace RenneVio.WeatherAlert.Common
 			{
 				WeatherRegistry.DeleteData();
 				WeatherData.DeleteAllData();
-				CancelEventArgs exit = new CancelEventArgs();
-				Application.Exit(exit);
-				// The main window keeps running in the tray when it refuses to close.
-				if (exit.Cancel)
-					Environment.Exit(0);
+				Uninstalling.Raise(null, EventArgs.Empty);
 			}
 		}
 
