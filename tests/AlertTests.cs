@@ -83,6 +83,7 @@ namespace WeatherAlert.Tests
 				Weather.AlertSettings();
 				WeatherRegistry.ShowIconInTray = true;
 				WeatherRegistry.TraySwitchInterval = -1;
+				WeatherRegistry.ShowNwsAlertsInTray = true;
 				MainForm form = Ui.Start(SanDiego);
 				try
 				{
@@ -106,9 +107,17 @@ namespace WeatherAlert.Tests
 					Assert.True(Ui.Field<NotifyIcon>(form, "SecondTrayIcon").Visible);
 					Assert.False(flash.Enabled);
 
+					// With the tray option off the alert is shown, but the two icons stay.
+					WeatherRegistry.ShowNwsAlertsInTray = false;
+					Weather.Update(s, form, SanDiego, "Sunny | 32 | 75 | 75");
+					Assert.Equal(2, balloons.Count);
+					Assert.True(Ui.Field<NotifyIcon>(form, "SecondTrayIcon").Visible);
+					Assert.False(flash.Enabled);
+					Ui.Field<Button>(form, "weatherAlertOK").PerformClick();
+
 					WeatherRegistry.ShowNwsAlerts = false;
 					Weather.Update(s, form, SanDiego, "Sunny | 32 | 75 | 75");
-					Assert.Single(balloons);
+					Assert.Equal(2, balloons.Count);
 					Assert.NotEqual(String.Format(Resources.SWATitle, "San Diego, CA"), pane.Text);
 				}
 				finally

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using RenneVio.WeatherAlert.Common;
+using RenneVio.WeatherAlert.Settings;
 using RenneVio.WeatherAlert.UI;
 using Xunit;
 
@@ -88,6 +89,19 @@ namespace WeatherAlert.Tests
 						},
 						() => form.showSettings(SettingsPane.TrayOptions));
 					Assert.False(WeatherRegistry.ExitToTray);
+
+					WeatherRegistry.UseSystemTrayColor = true;
+					bool shownTicked = false;
+					Ui.WhenShown<SettingsForm>(settings =>
+						{
+							TrayAppearanceControl appearance = Ui.Field<TrayAppearanceControl>(settings, "TrayAppearanceSettings");
+							shownTicked = appearance.UseSystemTrayTextColor;
+							appearance.UseSystemTrayTextColor = false;
+							Ui.Field<Button>(settings, "OKButton").PerformClick();
+						},
+						() => form.showSettings(SettingsPane.TrayAppearance));
+					Assert.True(shownTicked);
+					Assert.False(WeatherRegistry.UseSystemTrayColor);
 				}
 				finally
 				{

@@ -94,7 +94,17 @@ namespace WeatherAlert.Tests
 					GroupBox pane = Ui.Field<GroupBox>(form, "ForecastGroup");
 					ChangeView(form, "menuItemSummary", MainWindowState.Summary);
 					Assert.False(pane.Visible);
-					Assert.True(Ui.Field<CheckBox>(form, "checkBoxOnTop").Visible);
+					CheckBox onTop = Ui.Field<CheckBox>(form, "checkBoxOnTop");
+					Assert.True(onTop.Visible);
+					// Under Mono the window is made anew for the taskbar and Load comes again; its
+					// start work (here the toolbar toggle) runs only once.
+					bool toolbar = Ui.Field<MenuItem>(form, "menuItemshowViewToolbar").Checked;
+					onTop.Checked = true;
+					Assert.True(form.TopMost && !form.ShowInTaskbar);
+					onTop.Checked = false;
+					Application.DoEvents();
+					Assert.Equal(toolbar, Ui.Field<MenuItem>(form, "menuItemshowViewToolbar").Checked);
+					Assert.Equal(toolbar, WeatherRegistry.ShowViewToolBar);
 					// The saved names cross over: Forecast is the extended view, Extended the forecast pane
 					ChangeView(form, "menuItemExtended", MainWindowState.Forecast);
 					Assert.False(pane.Visible);
@@ -102,6 +112,38 @@ namespace WeatherAlert.Tests
 					Assert.True(pane.Visible && Ui.Field<PictureBox>(form, "pictureBoxRadarImage").Visible);
 					ChangeView(form, "menuItemForecast", MainWindowState.Extended);
 					Assert.True(Ui.Field<TabControl>(form, "ForecastTabGroup").Visible);
+				}
+				finally
+				{
+					Ui.Close(form);
+				}
+			}
+		}
+
+		[Fact]
+		public void AboutOpensTheUpdatesOwnedByTheWindowAndAnUninstallQuits()
+		{
+			using (new StandIn())
+			{
+				MainForm form = Ui.Start("USCA0982");
+				try
+				{
+					Form owner = null;
+					Ui.WhenShown<About>(about =>
+						{
+							Ui.WhenShown<SettingsForm>(settings =>
+								{
+									owner = settings.Owner;
+									settings.Close();
+								},
+								() => Ui.Field<Button>(about, "UpdateButton").PerformClick());
+							// What CommonUtilities.Uninstall raises once it has deleted the settings and data
+							// (deleting Mono's registry key here would break the tests that follow)
+							((EventHandler)typeof(CommonUtilities).GetField("Uninstalling", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))(null, EventArgs.Empty);
+						},
+						() => Ui.Field<MenuItem>(form, "menuItemAbout").PerformClick());
+					Assert.Same(form, owner);
+					Assert.True(form.IsDisposed);
 				}
 				finally
 				{

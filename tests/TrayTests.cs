@@ -63,11 +63,18 @@ namespace WeatherAlert.Tests
 				WeatherRegistry.UseSystemTrayColor = false;
 				WeatherRegistry.TrayBGColor = Color.Blue;
 				WeatherRegistry.TrayFGColor = Color.Yellow;
+				WeatherRegistry.TrayFont = new Font("Arial", 7, FontStyle.Bold);
 				MainForm form = Ui.Start("USCA0982");
 				try
 				{
 					Assert.Equal(Color.Blue.ToArgb(), Pixel(form));
 					Assert.True(Pixels(form, Color.Yellow) > 0);
+
+					// The chosen font's style is drawn: regular strokes cover less of the icon.
+					int bold = 256 - Pixels(form, Color.Blue);
+					WeatherRegistry.TrayFont = new Font("Arial", 7, FontStyle.Regular);
+					ApplySettings(form);
+					Assert.InRange(256 - Pixels(form, Color.Blue), 1, bold - 1);
 
 					// 75 is above the threshold of 70.
 					WeatherRegistry.ShowTempAlertsInTray = true;
