@@ -113,6 +113,8 @@ namespace WeatherAlert.Tests
 					Ui.WhenShown<SettingsForm>(settings => settings.Close(), () => Ui.Field<MenuItem>(form, "ShowSettingsEntry").PerformClick());
 					Ui.Field<MenuItem>(form, "QuitMenuEntry").PerformClick();
 					Assert.True(form.IsDisposed);
+					// Disposed with the window (Mono's NotifyIcon drops its icon), not finalized later
+					Assert.Null(tray.Icon);
 				}
 				finally
 				{
