@@ -1577,7 +1577,8 @@ namespace RenneVio.WeatherAlert.UI
         {
             this.TheTray.Visible = WeatherRegistry.ShowTempInTray || WeatherRegistry.ShowIconInTray;
             // The second icon is used only when both kinds are wanted, switching is off (-1) and
-            // no alert is flashing. An alert collapses the display back to one alternating icon.
+            // no alert is flashing. A flashing alert collapses the display back to one alternating
+            // icon.
             this.SecondTrayIcon.Visible = WeatherRegistry.ShowTempInTray && WeatherRegistry.ShowIconInTray && WeatherRegistry.TraySwitchInterval == -1 && !this.FlashAlertInTray;
 
             if (WeatherRegistry.ShowTempInTray && WeatherRegistry.ShowIconInTray)
@@ -1585,7 +1586,7 @@ namespace RenneVio.WeatherAlert.UI
                 if (!this.FlashAlertInTray && WeatherRegistry.TraySwitchInterval != -1)
                 {
                     // TraySwitchInterval is in seconds. For example, 5 gives 5000 ms. It is not
-                    // applied during an alert, because handleSevereWeather sets a 1 s flash.
+                    // applied while an alert flashes, because handleSevereWeather sets a 1 s flash.
                     this.trayIconTimer.Interval = WeatherRegistry.TraySwitchInterval * 1000;
                 }
 
