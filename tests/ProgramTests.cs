@@ -179,12 +179,12 @@ namespace WeatherAlert.Tests
 		}
 
 		[Fact]
-		public void FramesThatCannotBeHadShowTheErrorAndRetryLoadsThem()
+		public void FramesThatCannotBeHadShowTheErrorRetryLoadsThemAndALocationWithNoMapsListsNone()
 		{
 			using (StandIn standIn = new StandIn())
 			{
 				WeatherRegistry.PreviousMapIndex = 0;
-				MainForm form = Ui.Start("USCA0982");
+				MainForm form = Ui.Start("USCA0982", "USME0328");
 				try
 				{
 					ComboBox maps = Ui.Field<ComboBox>(form, "mapList");
@@ -199,6 +199,17 @@ namespace WeatherAlert.Tests
 					EditData(standIn, "radar.txt", "USCA0982 | Local Radar | yes | 0", "USCA0982 | Local Radar | yes | 5");
 					retry.PerformClick();
 					Ui.Pump(() => maps.Enabled && !retry.Visible);
+
+					// Edit > Location: no maps there, so none listed and Retry loads no other location's map
+					MenuItem locations = Ui.Field<MenuItem>(form, "menuItemLocation");
+					locations.MenuItems[1].PerformClick();
+					Ui.Pump(() => retry.Visible);
+					Assert.Equal(0, maps.Items.Count);
+					retry.PerformClick();
+					Assert.Null(maps.SelectedItem);
+					locations.MenuItems[0].PerformClick();
+					Ui.Pump(() => maps.Enabled && !retry.Visible);
+					Assert.Equal(2, maps.Items.Count);
 				}
 				finally
 				{

@@ -4161,11 +4161,10 @@ namespace RenneVio.WeatherAlert.UI
             try
             {
                 LargeRadar.ClearAndSetRadarMessage(this.pictureBoxRadarImage, Properties.Resources.RetrievingMapsMsg, 15);
+                this.mapList.Items.Clear();
 
                 if (this.mainWeatherData.RadarData.ValidMaps)
                 {
-                    this.mapList.Items.Clear();
-
                     this.mapList.Items.AddRange(this.mainWeatherData.RadarData.GetRadarList());
                     this.mapList.Enabled = true;
                     this.mapList.Focus();
