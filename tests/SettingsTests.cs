@@ -138,6 +138,7 @@ namespace WeatherAlert.Tests
 			using (InclementAlertControl inclement = new InclementAlertControl())
 			using (NwsAlertControl nws = new NwsAlertControl())
 			{
+				Assert.True(find<RadioButton>(temps, "ActualButton").Enabled);
 				inclement.AlertOnInclementBegin = true;
 				nws.FlashingEnabled = true;
 				nws.TrayEnabled = true;
@@ -147,6 +148,32 @@ namespace WeatherAlert.Tests
 				// The choices are kept for when the tray icon comes back.
 				temps.TrayEnabled = inclement.TrayEnabled = nws.TrayEnabled = true;
 				Assert.True(temps.AlertOnHighTemperature && inclement.AlertOnInclementBegin && nws.FlashingEnabled);
+				Assert.True(find<RadioButton>(temps, "ActualButton").Enabled);
+			}
+		}
+
+		[Fact]
+		public void ConditionHelpWithoutATrayIconSaysTheTestBalloonCannotShow()
+		{
+			using (ConditionNotificationsControl condition = new ConditionNotificationsControl())
+			{
+				System.Collections.Generic.List<string> shown = new System.Collections.Generic.List<string>();
+				Timer answer = new Timer();
+				answer.Interval = 200;
+				answer.Tick += delegate
+				{
+					foreach (Form open in Application.OpenForms)
+						if (open.Visible)
+						{
+							shown.Add(open.Text);
+							open.Close();
+							break;
+						}
+				};
+				answer.Start();
+				find<Button>(condition, "ConditionHelpButton").PerformClick();
+				answer.Dispose();
+				Assert.Equal(new[] { "Help with weather condition alerts", "No tray icon" }, shown);
 			}
 		}
 

@@ -1077,6 +1077,7 @@ namespace RenneVio.WeatherAlert.UI
                 // forced forecast view.
                 if (this.deferredSWABalloon)
                 {
+                    this.deferredSWABalloon = false;
                     this.TheTray.Visible = true;
                     CommonUtilities.ShowBalloonTip(Properties.Resources.SWATitleNonSpecific,
                         Properties.Resources.SWAMsgNonSpecific, 30000, ToolTipIcon.Warning, false, this.TheTray);
@@ -1763,6 +1764,7 @@ namespace RenneVio.WeatherAlert.UI
                 // On one row of tabs there is room for humidity. With more rows, humidity is
                 // hidden and sunrise/sunset move into its upper slot. With three rows those are
                 // hidden too.
+                this.Sunrises[i].Visible = this.Sunsets[i].Visible = true;
                 if (this.ForecastTabGroup.RowCount == 1)
                 {
                     this.DayHumids[i].Visible = true;
@@ -2695,7 +2697,7 @@ namespace RenneVio.WeatherAlert.UI
                 // still filled in.
                 if (!this.WindDirection.Text.Contains("variable"))
                 {
-                    using (Graphics graph = e.Graphics)
+                    Graphics graph = e.Graphics;
                     {
                         // Draw new circle
                         graph.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
@@ -2772,8 +2774,6 @@ namespace RenneVio.WeatherAlert.UI
                 this.WindIndicatorLabel.Text = String.Empty;
                 this.WindText.Text = String.Empty;
             }
-
-            e.Dispose();
         }
 
         #endregion
@@ -3897,6 +3897,13 @@ namespace RenneVio.WeatherAlert.UI
                 bool forecastAfterSettings = (this.Forecasts.Length != WeatherRegistry.ForecastNumberOfDays);
                 if (forecastAfterSettings)
                 {
+                    // The old tabs are disposed with their controls and the labels' own fonts.
+                    for (int i = 0; i < this.Forecasts.Length; i++)
+                    {
+                        this.Forecasts[i].Dispose();
+                        this.DayConditions[i].Font.Dispose();
+                        this.NightConditions[i].Font.Dispose();
+                    }
                     this.ForecastTabGroup.Controls.Clear();
                     this.initializeForecast();
                     this.displayForecastData();
@@ -4249,7 +4256,9 @@ namespace RenneVio.WeatherAlert.UI
             }
             catch (ArgumentException)
             {
-                this.retryButton.PerformClick();
+                // The user is offered Retry; clicking it here would fail the same way again.
+                this.retryButton.Visible = this.pictureBoxRadarImage.Visible;
+                this.retryButton.BringToFront();
             }
         }
 

@@ -130,9 +130,10 @@ namespace RenneVio.WeatherAlert.UI {
             if (this.AnimateMaps == false)
                 return;
 
-            // Clearing the flag is the signal the loop polls between sleeps.
+            // Clearing the flag is the signal the loop polls between sleeps. Called on the
+            // animation thread itself, that is all: the loop ends on its own.
             AnimateMaps = false;
-            if (m_animMapThread != null && m_animMapThread.IsAlive) {
+            if (m_animMapThread != null && m_animMapThread.IsAlive && m_animMapThread != Thread.CurrentThread) {
                 // The thread should end on its own, but we used to punt to
                 // the next thread in line (presumably the processing thread
                 // and hopefully by that time the animation thread would have

@@ -485,6 +485,11 @@ namespace RenneVio.WeatherAlert.UI
 				statusTextBox.Text = "Error checking for updates.  Could not download version data.";
 				CheckForUpdatesButton.Click -= CheckForUpdatesButtonHandler;
 			}
+			catch (Exception ex) when (ex is ArgumentException || ex is FormatException || ex is OverflowException)
+			{
+				statusTextBox.Text = "Error checking for updates.  Could not read version data.";
+				CheckForUpdatesButton.Click -= CheckForUpdatesButtonHandler;
+			}
 			finally
 			{
 				if (text != null) text.Close();
@@ -506,7 +511,7 @@ namespace RenneVio.WeatherAlert.UI
 			BinaryWriter fileWriter = null;
 			try
 			{
-				response = WebRequest.Create("http://www.weather-updates.example/weatheralertupdates/WeatherAlertZipped.exe").GetResponse();
+				response = WebRequest.Create("https://www.weather-updates.example/weatheralertupdates/WeatherAlertZipped.exe").GetResponse();
 
 				responseStream = response.GetResponseStream();
 				fileReader = new BinaryReader(responseStream);
@@ -533,6 +538,12 @@ namespace RenneVio.WeatherAlert.UI
 			}
 			catch (NullReferenceException)
 			{
+				statusTextBox.Text = "Could not download updated file.";
+				return;
+			}
+			catch (OverflowException)
+			{
+				// The server sent no length (-1), so there is no buffer to read the file into.
 				statusTextBox.Text = "Could not download updated file.";
 				return;
 			}
@@ -577,10 +588,12 @@ namespace RenneVio.WeatherAlert.UI
 			catch (IOException)
 			{
 				statusTextBox.Text = "Error applying update: Could not write update file.";
+				return;
 			}
 			catch (NullReferenceException)
 			{
 				statusTextBox.Text = "Error applying update: Could not write update file.";
+				return;
 			}
 			finally
 			{

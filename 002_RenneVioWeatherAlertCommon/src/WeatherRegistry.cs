@@ -56,7 +56,8 @@ namespace RenneVio.WeatherAlert.Common
 				for (int index = value.Length; 
 					getRegistryValue("Locations", "ID" + index.ToString()).Length > 0; 
 					index++)
-					programKey.OpenSubKey("Locations", true).DeleteValue("ID" + index.ToString(), false);
+					using (RegistryKey locationsKey = programKey.OpenSubKey("Locations", true))
+						locationsKey.DeleteValue("ID" + index.ToString(), false);
 			}
 		}
 
@@ -82,7 +83,8 @@ namespace RenneVio.WeatherAlert.Common
 				for (int index = value.Length; 
 					getRegistryValue("Locations", "Name" + index.ToString()).Length > 0; 
 					index++)
-					programKey.OpenSubKey("Locations", true).DeleteValue("Name" + index.ToString(), false);
+					using (RegistryKey locationsKey = programKey.OpenSubKey("Locations", true))
+						locationsKey.DeleteValue("Name" + index.ToString(), false);
 			}
 		}
 

@@ -320,8 +320,9 @@ namespace RenneVio.WeatherAlert.Settings
                 MessageBoxButtons.OK, MessageBoxIcon.Information);
 
             // The tray icon is only touched when hidden, so an icon the user already sees stays
-            // visible even if TrayEnabled is false.
-            if (!forBallonTip.Visible)
+            // visible even if TrayEnabled is false. With no tray icon given, the balloon below
+            // fails and the error box appears.
+            if (forBallonTip != null && !forBallonTip.Visible)
             {
                 // Showing the icon depends on TrayEnabled, so with no tray icon the balloon below
                 // is expected to fail and the error box appears instead.

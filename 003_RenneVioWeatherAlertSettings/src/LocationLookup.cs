@@ -48,7 +48,7 @@ namespace RenneVio.WeatherAlert.Settings {
 			try {
 				try {
 					NoLocations = false;
-					locSearchReader = new System.Xml.XmlTextReader(new WebClient().OpenRead(SearchURL + locationNameOrZip));
+					locSearchReader = new System.Xml.XmlTextReader(new WebClient().OpenRead(SearchURL + Uri.EscapeDataString(locationNameOrZip)));
 					// Stops the reader from resolving external references in the reply.
 					locSearchReader.XmlResolver = null;
 					while (locSearchReader.Read()) {
@@ -471,7 +471,7 @@ namespace RenneVio.WeatherAlert.Settings {
 
 		private static void drawResultIcon(System.Windows.Forms.PictureBox imageForSurface, System.Drawing.Icon iconToDraw) {
 			// A fresh bitmap the size of the box, so the icon is scaled to fill it.
-			imageForSurface.Image = new System.Drawing.Bitmap(imageForSurface.Width, imageForSurface.Height);
+			RenneVio.WeatherAlert.Common.CommonUtilities.SwapPictureBoxImage(imageForSurface, new System.Drawing.Bitmap(imageForSurface.Width, imageForSurface.Height));
 
 			using (System.Drawing.Graphics graph = System.Drawing.Graphics.FromImage(imageForSurface.Image)) {
 				graph.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;

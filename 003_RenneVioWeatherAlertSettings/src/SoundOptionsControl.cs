@@ -371,8 +371,9 @@ namespace RenneVio.WeatherAlert.Settings
 
 				bool IsCustom = !WindowsSoundButton.Checked && !DefaultSoundButton.Checked;
 				// Any value that matches neither the Windows file nor empty counts as a custom
-				// file, and browsing is allowed only then.
-				SelectSoundButton.Enabled = CustomSoundButton.Checked = IsCustom;
+				// file, and browsing is allowed only then, while sounds are on.
+				CustomSoundButton.Checked = IsCustom;
+				SelectSoundButton.Enabled = IsCustom && SoundsEnabled;
 
 				if (IsCustom)
 				{

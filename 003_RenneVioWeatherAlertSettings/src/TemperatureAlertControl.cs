@@ -44,7 +44,7 @@ namespace RenneVio.WeatherAlert.Settings
             // designer resources.
             localizedStrings = new System.Resources.ResourceManager("RenneVio.WeatherAlert.Settings.TemperatureAlertControlStrings", System.Reflection.Assembly.GetExecutingAssembly());
             // HasTrayIcon is still false at this point, so the Alert getters return false and the
-            // shared controls below are computed as disabled.
+            // shared controls below are computed as disabled until TrayEnabled is set.
             AlertOnHighTemperature = true;
             AlertOnLowTemperature = true;
             HighTemperatureThreshold = 70;
@@ -52,9 +52,7 @@ namespace RenneVio.WeatherAlert.Settings
             UseActualTemperatureForAlerts = true;
             ShowAlertsOnIcon = true;
 
-			// This sets the field directly, so CheckExtremeTempsInTrayEnabled does not run again
-			// here.
-			HasTrayIcon = true;
+			TrayEnabled = true;
         }
 
         /// <summary>
@@ -622,6 +620,7 @@ namespace RenneVio.WeatherAlert.Settings
 				HasTrayIcon = value;
 				// Disabling the whole control also greys out every child control.
 				this.Enabled = value;
+				WhichTempLabel.Enabled = ActualButton.Enabled = FeelsLikeButton.Enabled = this.AlertOnHighTemperature || this.AlertOnLowTemperature;
 				CheckExtremeTempsInTrayEnabled();
 			}
 		}

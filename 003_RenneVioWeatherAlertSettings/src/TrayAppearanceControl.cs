@@ -595,7 +595,6 @@ namespace RenneVio.WeatherAlert.Settings {
 	            e.Graphics.DrawString
                     (Text, PreviewFont, TextBrush, (PreviewPanel.Width - Size.Width) / 2, (PreviewPanel.Height - Size.Height) / 2);
 			}
-            e.Dispose();
 		}
 
         private void DegreeSymbolCheckBox_CheckedChanged(object sender, System.EventArgs e) {
