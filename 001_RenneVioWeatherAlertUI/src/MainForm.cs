@@ -3897,7 +3897,9 @@ namespace RenneVio.WeatherAlert.UI
                 bool forecastAfterSettings = (this.Forecasts.Length != WeatherRegistry.ForecastNumberOfDays);
                 if (forecastAfterSettings)
                 {
-                    // The old tabs are disposed with their controls and the labels' own fonts.
+                    // The old tabs are disposed with their controls and the labels' own fonts; the
+                    // forecast link is taken out of them first, as it moves to the new tabs.
+                    this.weatherComForecastLink.Parent = null;
                     for (int i = 0; i < this.Forecasts.Length; i++)
                     {
                         this.Forecasts[i].Dispose();
