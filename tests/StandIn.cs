@@ -10,7 +10,8 @@ namespace WeatherAlert.Tests
 	/// copy of its data folder in a new temp folder, a free port on 127.0.0.1, and
 	/// WebRequest.DefaultWebProxy pointed at it, so the program's fixed URLs reach it. Mono's
 	/// LocalApplicationData (XDG_DATA_HOME, where the weather data is saved) moves into the temp
-	/// folder too. Dispose stops the server, puts both back and deletes the folder.
+	/// folder too. Its test CA is trusted as README's Start says (kept in the user's Mono store of
+	/// trusted roots). Dispose stops the server, puts both back and deletes the folder.
 	/// </summary>
 	public sealed class StandIn : IDisposable
 	{
@@ -26,6 +27,12 @@ namespace WeatherAlert.Tests
 				string copy = Path.Combine(DataFolder, file.Substring(StandInServer.DefaultDataFolder.Length + 1));
 				Directory.CreateDirectory(Path.GetDirectoryName(copy));
 				File.Copy(file, copy);
+			}
+			string trusted = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono/new-certs/Trust", Path.GetFileName(StandInServer.CaFile));
+			if (!File.Exists(trusted))
+			{
+				Directory.CreateDirectory(Path.GetDirectoryName(trusted));
+				File.Copy(StandInServer.CaFile, trusted);
 			}
 			Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Folder, "home"));
 			Server = new StandInServer(0, DataFolder);

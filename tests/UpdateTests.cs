@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Reflection;
 using System.Windows.Forms;
 using RenneVio.WeatherAlert.Common;
 using RenneVio.WeatherAlert.UI;
@@ -30,6 +33,35 @@ namespace WeatherAlert.Tests
 				File.WriteAllText(Path.Combine(standIn.DataFolder, "updates", "Weather.txt"), "Updates\n" + current + "\n");
 				using (SettingsForm settings = new SettingsForm(SettingsPane.Updates))
 					Assert.Equal("You have the latest version.", Ui.Field<TextBox>(settings, "statusTextBox").Text);
+
+				// Apply Update fetches the new version over https only (the stand-in answers it inside
+				// TLS after CONNECT), saves it beside the program, then can't start update.bat under Mono.
+				File.WriteAllText(Path.Combine(standIn.DataFolder, "updates", "WeatherAlertZipped.exe"), "new version");
+				string saved = Application.StartupPath + "\\WeatherAlertZipped.exe";
+				Recorder proxy = new Recorder(WebRequest.DefaultWebProxy);
+				WebRequest.DefaultWebProxy = proxy;
+				WeatherRegistry.LocationIds = new[] { "USCA0982" };
+				WeatherRegistry.AlreadyCountedInstall = true;
+				try
+				{
+					using (MainForm main = new MainForm(false, false))
+					using (SettingsForm settings = new SettingsForm(SettingsPane.Updates))
+					{
+						Ui.Field<Timer>(main, "updateTimer").Stop();
+						settings.Owner = main;
+						Ui.WhenShown<Form>(box => box.Close(),
+							() => typeof(SettingsForm).GetMethod("ApplyUpdate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(settings, null));
+						Assert.StartsWith("Error applying update: Could not update program.", Ui.Field<TextBox>(settings, "statusTextBox").Text);
+					}
+					Assert.Equal("new version", File.ReadAllText(saved));
+					Assert.Contains(new Uri("https://www.weather-updates.example/weatheralertupdates/WeatherAlertZipped.exe"), proxy.Asked);
+					Assert.DoesNotContain(new Uri("http://www.weather-updates.example/weatheralertupdates/WeatherAlertZipped.exe"), proxy.Asked);
+				}
+				finally
+				{
+					File.Delete(saved);
+					File.Delete(Path.Combine(Application.StartupPath, "update.bat"));
+				}
 			}
 		}
 
@@ -58,6 +90,32 @@ namespace WeatherAlert.Tests
 				// Counted: a later start neither counts nor welcomes.
 				new MainForm(false, false).Dispose();
 				Assert.Equal("weathercounter=1", File.ReadAllText(Path.Combine(standIn.DataFolder, "counters.txt")).Trim());
+			}
+		}
+
+		/// <summary>A proxy that notes the addresses it is asked for</summary>
+		private class Recorder : IWebProxy
+		{
+			private readonly IWebProxy proxy;
+			public readonly List<Uri> Asked = new List<Uri>();
+
+			public Recorder(IWebProxy proxy)
+			{
+				this.proxy = proxy;
+			}
+
+			public ICredentials Credentials { get; set; }
+
+			public Uri GetProxy(Uri destination)
+			{
+				lock (Asked)
+					Asked.Add(destination);
+				return proxy.GetProxy(destination);
+			}
+
+			public bool IsBypassed(Uri host)
+			{
+				return false;
 			}
 		}
 	}

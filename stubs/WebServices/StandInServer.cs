@@ -1,11 +1,17 @@
 // Stand-in for the outside web services the program calls (the weather service's location search
 // and feed, the user counters, the update site): one small HTTP server on 127.0.0.1 that the
-// program reaches as its HTTP proxy, answering from the plain files of its data folder.
+// program reaches as its HTTP proxy, answering from the plain files of its data folder. The update
+// host is reached over TLS too (CONNECT host:443) with the certificate in certs/: stand-in.pfx (no
+// password), signed by a test CA whose key was thrown away, 2c5d054b.0 (named by its OpenSSL
+// subject hash, as Mono's store of trusted roots wants; README says how to trust it).
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
+using System.Security.Authentication;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 
@@ -13,13 +19,15 @@ namespace WebServicesStandIn
 {
 	/// <summary>
 	/// Answers proxy-style requests (GET http://host/path?query) and plain ones (GET /path with a
-	/// Host header) by host and path.
+	/// Host header) by host and path, and CONNECT www.weather-updates.example:443 with a request
+	/// inside TLS.
 	/// </summary>
 	public class StandInServer
 	{
 		private readonly string dataFolder;
 		private readonly WeatherService weather;
 		private readonly object counterLock = new object();
+		private readonly X509Certificate2 certificate = new X509Certificate2(Path.Combine(folder(), "certs", "stand-in.pfx"), "");
 		private TcpListener listener;
 		private int port;
 
@@ -36,7 +44,15 @@ namespace WebServicesStandIn
 		/// </summary>
 		public static string DefaultDataFolder
 		{
-			get { return Path.Combine(Path.GetDirectoryName(new Uri(typeof(StandInServer).Assembly.CodeBase).LocalPath), "data"); }
+			get { return Path.Combine(folder(), "data"); }
+		}
+
+		/// <summary>
+		/// The test CA that signed the update host's certificate (in certs/ beside the assembly)
+		/// </summary>
+		public static string CaFile
+		{
+			get { return Path.Combine(folder(), "certs", "2c5d054b.0"); }
 		}
 
 		public int Port
@@ -82,14 +98,19 @@ namespace WebServicesStandIn
 			{
 				try
 				{
-					NetworkStream stream = client.GetStream();
+					Stream stream = client.GetStream();
 					stream.ReadTimeout = 10000;
-					StreamReader reader = new StreamReader(stream, Encoding.ASCII);
-					string[] request = (reader.ReadLine() ?? "").Split(' ');
-					string host = "", line;
-					while ((line = reader.ReadLine()) != null && line.Length > 0)
-						if (line.StartsWith("Host:", StringComparison.OrdinalIgnoreCase))
-							host = line.Substring(5).Trim();
+					string host;
+					string[] request = readRequest(stream, out host);
+					if (request.Length == 3 && request[0] == "CONNECT" && request[1] == "www.weather-updates.example:443")
+					{
+						byte[] established = Encoding.ASCII.GetBytes("HTTP/1.1 200 Connection established\r\n\r\n");
+						stream.Write(established, 0, established.Length);
+						SslStream tls = new SslStream(stream);
+						tls.AuthenticateAsServer(certificate);
+						stream = tls;
+						request = readRequest(stream, out host);
+					}
 					Reply reply;
 					Uri uri;
 					if (request.Length < 3 || (request[0] != "GET" && request[0] != "HEAD"))
@@ -102,6 +123,7 @@ namespace WebServicesStandIn
 				}
 				catch (IOException) { }
 				catch (SocketException) { }
+				catch (AuthenticationException) { }
 				catch (Exception e)
 				{
 					// A broken data file: the tester sees why.
@@ -110,6 +132,21 @@ namespace WebServicesStandIn
 					catch (InvalidOperationException) { }
 				}
 			}
+		}
+
+		/// <summary>
+		/// The request line's words, and the Host header (empty if none)
+		/// </summary>
+		private static string[] readRequest(Stream stream, out string host)
+		{
+			StreamReader reader = new StreamReader(stream, Encoding.ASCII);
+			string[] request = (reader.ReadLine() ?? "").Split(' ');
+			string line;
+			host = "";
+			while ((line = reader.ReadLine()) != null && line.Length > 0)
+				if (line.StartsWith("Host:", StringComparison.OrdinalIgnoreCase))
+					host = line.Substring(5).Trim();
+			return request;
 		}
 
 		private Reply route(string host, string path, Dictionary<string, string> query)
@@ -195,6 +232,14 @@ namespace WebServicesStandIn
 		{
 			string result;
 			return query.TryGetValue(key, out result) ? result.Trim() : "";
+		}
+
+		/// <summary>
+		/// The folder of the stand-in's assembly (where it was copied from, if shadow copied)
+		/// </summary>
+		private static string folder()
+		{
+			return Path.GetDirectoryName(new Uri(typeof(StandInServer).Assembly.CodeBase).LocalPath);
 		}
 	}
 
