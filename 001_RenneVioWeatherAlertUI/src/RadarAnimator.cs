@@ -298,7 +298,7 @@ namespace RenneVio.WeatherAlert.UI {
                     EventHandler eh = null;
                     // The handler removes itself after one run so later handle recreations don't
                     // repeat stale frames.
-                    eh = delegate(object e, EventArgs i) {
+                    eh = delegate(object sender, EventArgs e) {
                         display.ExceptionPreservingBeginInvoke(delegate() {
                             DisplayImage(index);
                         });
