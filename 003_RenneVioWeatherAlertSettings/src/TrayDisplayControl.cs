@@ -445,10 +445,10 @@ namespace RenneVio.WeatherAlert.Settings
 		{
 			get
 			{
-				int num = 0;
-				if (TemperatureCheckbox.Checked) num++;
-				if (ConditionIconCheckbox.Checked) num++;
-				return num;
+				int count = 0;
+				if (TemperatureCheckbox.Checked) count++;
+				if (ConditionIconCheckbox.Checked) count++;
+				return count;
 			}
 		}
 
