@@ -279,9 +279,6 @@ namespace RenneVio.WeatherAlert.UI {
         /// Index of the image to be displayed
         /// </param>
         private void DisplayImage(int index) {
-            // Built lazily so one delegate serves the marshalled call.
-            MethodInvoker safeInvokeLambda = null;
-
             // Sometimes if the user sets the animation up and quickly closes
             // the window the picture box will be gone before this can update
             // it.
@@ -323,9 +320,9 @@ namespace RenneVio.WeatherAlert.UI {
                         Debugger.IsAttached);
                 // BeginInvoke queues the call on the UI thread without blocking the animation
                 // thread.
-                display.ExceptionPreservingBeginInvoke((safeInvokeLambda != null) ? safeInvokeLambda : (safeInvokeLambda = delegate() {
+                display.ExceptionPreservingBeginInvoke(delegate() {
                     DisplayImage(index);
-                }));
+                });
 
                 return;
             }
