@@ -59,7 +59,7 @@ namespace RenneVio.WeatherAlert.UI {
         /// </param>
         public void UpdateImages(Bitmap[] newImages) {
             // Remember the running state so animation resumes on the new frames after the swap.
-            bool wasAnimting = this.AnimateMaps;
+            bool wasAnimating = this.AnimateMaps;
             if (this.AnimateMaps)
                 this.StopAnimation();
 
@@ -78,7 +78,7 @@ namespace RenneVio.WeatherAlert.UI {
             }
 
             // A stopped animator shows the last frame of the new set.
-            if (wasAnimting)
+            if (wasAnimating)
                 StartAnimation();
             else if (m_radarImages != null)
                 DisplayImage(m_radarImages.Length - 1);
