@@ -642,8 +642,7 @@ namespace RenneVio.WeatherAlert.Common
 				if (value)
 				{
 					// Stores the path of the running executable.
-					string exePath = Application.ExecutablePath;
-					HKCURun.SetValue(Application.ProductName,exePath);
+					HKCURun.SetValue(Application.ProductName,Application.ExecutablePath);
 				}
 				else
 					HKCURun.DeleteValue(Application.ProductName,false);
