@@ -184,8 +184,8 @@ namespace RenneVio.WeatherAlert.UI
             try
             {
                 AppDomain.CurrentDomain.UnhandledException += OnUnhandledException;
-                Application.ThreadException += OnGuiUnhandedException;
-                BaseForm.ThreadException += OnGuiUnhandedException;
+                Application.ThreadException += OnGuiUnhandledException;
+                BaseForm.ThreadException += OnGuiUnhandledException;
             }
             catch (Exception e)
             {
@@ -248,7 +248,7 @@ namespace RenneVio.WeatherAlert.UI
             m_exceptionHandler.HandleException("Unhandled CLR Exception", exceptionObject as Exception ?? new Exception(exceptionObject.GetType() + "\n" + exceptionObject.ToString()));
         }
 
-        private void OnGuiUnhandedException(object sender, ThreadExceptionEventArgs e)
+        private void OnGuiUnhandledException(object sender, ThreadExceptionEventArgs e)
         {
             m_exceptionHandler.HandleException("Unhandled WinForms Exception", e.Exception);
         }
