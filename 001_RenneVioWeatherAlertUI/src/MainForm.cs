@@ -1611,7 +1611,7 @@ namespace RenneVio.WeatherAlert.UI
                 // On session end the location is saved and QuitOverride is set, so Closing does
                 // not cancel into the tray. A result of 1 lets the session end, and the message is
                 // not passed to base.
-                case 0x0011: //WM_QUERYENDSESSION
+                case WM_QUERYENDSESSION:
                     {
                         SaveFormLocation();
                         this.QuitOverride = true;
@@ -1620,7 +1620,7 @@ namespace RenneVio.WeatherAlert.UI
                     break;
                 // On a theme change the tray icons are redrawn, because the taskbar clock colour
                 // they may use can change.
-                case 0x031A:
+                case WM_THEMECHANGED:
                     this.drawIcons();
                     base.WndProc(ref m);
                     break;
