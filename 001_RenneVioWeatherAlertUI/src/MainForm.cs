@@ -3508,8 +3508,7 @@ namespace RenneVio.WeatherAlert.UI
 
             // The new checked state comes from the in-place toggle above. A declined resize flips
             // it back at the end.
-            bool isBottomView = showViewToolBar;
-            if (!isBottomView)
+            if (!showViewToolBar)
             {
                 this.viewBarGroup.Hide();
             }
