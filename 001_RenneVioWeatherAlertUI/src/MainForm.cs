@@ -3137,10 +3137,10 @@ namespace RenneVio.WeatherAlert.UI
             }
             
             // momentarily disable animations
-            bool doResize = WeatherRegistry.DoResizeAnimation;
+            bool doResizeAnimation = WeatherRegistry.DoResizeAnimation;
             WeatherRegistry.DoResizeAnimation = false;
             this.changeViewSetting();
-            WeatherRegistry.DoResizeAnimation = doResize;
+            WeatherRegistry.DoResizeAnimation = doResizeAnimation;
 
             // Prevent weird resize errors that are system resolution-specific by keeping ourselves on screen
             Screen currentScreen = Screen.FromPoint(this.Location);
