@@ -3830,16 +3830,16 @@ namespace RenneVio.WeatherAlert.UI
             {
                 if (this.Visible && WeatherRegistry.DoExitFade)
                 {
-                    float decrement = (float)this.Opacity;
-                    float orig = decrement;
+                    float opacity = (float)this.Opacity;
+                    float orig = opacity;
                     // The fade lowers opacity in ten equal steps of 75 ms each, about 0.8 s from
                     // full opacity.
-                    while (decrement >= 0)
+                    while (opacity >= 0)
                     {
-                        this.Opacity = decrement;
+                        this.Opacity = opacity;
                         this.Update();
                         Thread.Sleep(75);
-                        decrement -= (float)orig / 10;
+                        opacity -= orig / 10;
                     }
                 }
             }
