@@ -2691,7 +2691,7 @@ namespace RenneVio.WeatherAlert.UI
                 int toCalculateLineLength;
                 // This is the radius of the compass in pixels, taken from the panel width. For a
                 // 41 px wide panel it is 20.
-                toCalculateLineLength = Convert.ToInt32((this.WindIcon.Width - 1) / 2);
+                toCalculateLineLength = (this.WindIcon.Width - 1) / 2;
 
                 // For a variable direction the arrow is not drawn, but the speed text below is
                 // still filled in.
@@ -2724,7 +2724,7 @@ namespace RenneVio.WeatherAlert.UI
                         {
                             using (SolidBrush brush = new SolidBrush(Color.Black))
                             {
-                                graph.DrawString("N", font, brush, Convert.ToInt32(this.WindIcon.Width / 2) - 5, 0);
+                                graph.DrawString("N", font, brush, this.WindIcon.Width / 2 - 5, 0);
                             }
                         }
 
