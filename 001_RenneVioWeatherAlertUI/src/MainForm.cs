@@ -2732,7 +2732,7 @@ namespace RenneVio.WeatherAlert.UI
                         // screen y grows downward. The tail (x1, y1) is drawn on the bearing side
                         // and the tip (x2, y2) on the opposite side. Wind from the north (0°)
                         // therefore puts the tail at the top and the tip at the bottom.
-                        ang -= 1.5707963267948966;
+                        ang -= Math.PI / 2;
                         int x1 = Convert.ToInt32(Math.Round(0.8 * toCalculateLineLength * Math.Cos(ang)) + toCalculateLineLength);
                         int y1 = Convert.ToInt32(Math.Round(0.8 * toCalculateLineLength * Math.Sin(ang)) + toCalculateLineLength) + WindIcon.Height - this.WindIcon.Width;
                         int x2 = Convert.ToInt32(Math.Round(0.8 * toCalculateLineLength * Math.Cos(ang + Math.PI)) + toCalculateLineLength);
@@ -2740,12 +2740,12 @@ namespace RenneVio.WeatherAlert.UI
                         // This restores the unrotated angle so the barbs below are measured from
                         // the tip. For 0°, x3 ≈ x2 - 5, y3 ≈ y2 - 5, x4 ≈ x2 + 5 and y4 ≈ y2 - 5,
                         // which gives two 7 px barbs rising from the bottom tip.
-                        ang += 1.5707963267948966;
+                        ang += Math.PI / 2;
 
-                        int x3 = x2 - Convert.ToInt32(Math.Round(7 * Math.Cos(ang + .7853981633974483)));
-                        int y3 = y2 - Convert.ToInt32(Math.Round(7 * Math.Sin(ang + .7853981633974483)));
-                        int x4 = x2 + Convert.ToInt32(Math.Round(7 * Math.Cos((ang - .7853981633974483) - 0.0)));
-                        int y4 = y2 + Convert.ToInt32(Math.Round(7 * Math.Sin((ang - .7853981633974483) - 0.0)));
+                        int x3 = x2 - Convert.ToInt32(Math.Round(7 * Math.Cos(ang + Math.PI / 4)));
+                        int y3 = y2 - Convert.ToInt32(Math.Round(7 * Math.Sin(ang + Math.PI / 4)));
+                        int x4 = x2 + Convert.ToInt32(Math.Round(7 * Math.Cos(ang - Math.PI / 4)));
+                        int y4 = y2 + Convert.ToInt32(Math.Round(7 * Math.Sin(ang - Math.PI / 4)));
 
                         using (Pen pen = new Pen(Color.DarkSlateBlue, 3F))
                         {
