@@ -2688,10 +2688,10 @@ namespace RenneVio.WeatherAlert.UI
                 // equals a - 2π, which is the same angle as a. For example, 90° gives -3π/2, which
                 // is π/2.
                 double ang = (360 - this.mainWeatherData.NowData.WindAngle) * (1 / 360.0 * 2 * Math.PI) * -1;
-                int toCalculateLineLength;
+                int radius;
                 // This is the radius of the compass in pixels, taken from the panel width. For a
                 // 41 px wide panel it is 20.
-                toCalculateLineLength = (this.WindIcon.Width - 1) / 2;
+                radius = (this.WindIcon.Width - 1) / 2;
 
                 // For a variable direction the arrow is not drawn, but the speed text below is
                 // still filled in.
@@ -2706,8 +2706,8 @@ namespace RenneVio.WeatherAlert.UI
                             // The compass is drawn in the bottom square of the panel. Height -
                             // Width is the empty band above it, which keeps the "N" label clear of
                             // the circle.
-                            graph.DrawLine(pen, toCalculateLineLength, WindIcon.Height - this.WindIcon.Width, toCalculateLineLength, 2 * toCalculateLineLength + WindIcon.Height - this.WindIcon.Width);
-                            graph.DrawLine(pen, 0, toCalculateLineLength + WindIcon.Height - this.WindIcon.Width, 2 * toCalculateLineLength, toCalculateLineLength + WindIcon.Height - this.WindIcon.Width);
+                            graph.DrawLine(pen, radius, WindIcon.Height - this.WindIcon.Width, radius, 2 * radius + WindIcon.Height - this.WindIcon.Width);
+                            graph.DrawLine(pen, 0, radius + WindIcon.Height - this.WindIcon.Width, 2 * radius, radius + WindIcon.Height - this.WindIcon.Width);
                         }
 
                         using (Pen pen = new Pen(Color.Black))
@@ -2733,10 +2733,10 @@ namespace RenneVio.WeatherAlert.UI
                         // and the tip (x2, y2) on the opposite side. Wind from the north (0°)
                         // therefore puts the tail at the top and the tip at the bottom.
                         ang -= Math.PI / 2;
-                        int x1 = Convert.ToInt32(Math.Round(0.8 * toCalculateLineLength * Math.Cos(ang)) + toCalculateLineLength);
-                        int y1 = Convert.ToInt32(Math.Round(0.8 * toCalculateLineLength * Math.Sin(ang)) + toCalculateLineLength) + WindIcon.Height - this.WindIcon.Width;
-                        int x2 = Convert.ToInt32(Math.Round(0.8 * toCalculateLineLength * Math.Cos(ang + Math.PI)) + toCalculateLineLength);
-                        int y2 = Convert.ToInt32(Math.Round(0.8 * toCalculateLineLength * Math.Sin(ang + Math.PI)) + toCalculateLineLength) + WindIcon.Height - this.WindIcon.Width;
+                        int x1 = Convert.ToInt32(Math.Round(0.8 * radius * Math.Cos(ang)) + radius);
+                        int y1 = Convert.ToInt32(Math.Round(0.8 * radius * Math.Sin(ang)) + radius) + WindIcon.Height - this.WindIcon.Width;
+                        int x2 = Convert.ToInt32(Math.Round(0.8 * radius * Math.Cos(ang + Math.PI)) + radius);
+                        int y2 = Convert.ToInt32(Math.Round(0.8 * radius * Math.Sin(ang + Math.PI)) + radius) + WindIcon.Height - this.WindIcon.Width;
                         // This restores the unrotated angle so the barbs below are measured from
                         // the tip. For 0°, x3 ≈ x2 - 5, y3 ≈ y2 - 5, x4 ≈ x2 + 5 and y4 ≈ y2 - 5,
                         // which gives two 7 px barbs rising from the bottom tip.
