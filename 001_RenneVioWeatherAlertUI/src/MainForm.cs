@@ -1673,7 +1673,7 @@ namespace RenneVio.WeatherAlert.UI
                 catch (UnauthorizedAccessException) { }
             }
 
-            if (this != null) base.Dispose(disposing);       
+            base.Dispose(disposing);
         }
 
         private bool DataDownloadInProgress
