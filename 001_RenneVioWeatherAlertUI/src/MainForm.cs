@@ -2392,7 +2392,7 @@ namespace RenneVio.WeatherAlert.UI
                 Nullable<Color> clockColor = CommonUtilities.GetSystemTrayClockColor();
                 // If the clock colour cannot be read, the configured foreground colour is used
                 // instead.
-                fgColor = clockColor.HasValue ? clockColor.GetValueOrDefault() : WeatherRegistry.TrayFGColor;
+                fgColor = clockColor.HasValue ? clockColor.Value : WeatherRegistry.TrayFGColor;
                 bgColor = Color.Transparent;
             }
             else
