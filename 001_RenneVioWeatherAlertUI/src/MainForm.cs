@@ -3893,8 +3893,8 @@ namespace RenneVio.WeatherAlert.UI
             
                 // If the number of forecast days changed, the tabs are rebuilt and refilled from
                 // the current data.
-                bool forecastAfterSettings = (this.Forecasts.Length != WeatherRegistry.ForecastNumberOfDays);
-                if (forecastAfterSettings)
+                bool forecastDaysChanged = (this.Forecasts.Length != WeatherRegistry.ForecastNumberOfDays);
+                if (forecastDaysChanged)
                 {
                     // The old tabs are disposed with their controls and the labels' own fonts; the
                     // forecast link is taken out of them first, as it moves to the new tabs.
