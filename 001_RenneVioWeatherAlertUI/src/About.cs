@@ -40,10 +40,10 @@ namespace RenneVio.WeatherAlert.UI
 			this.Font = SystemFonts.DialogFont;
 			InitializeComponent();
 			TimeSpan uptime = DateTime.Now.Subtract(Program.g_startTime);
-			// Minutes are rounded using the seconds, so 14m 40s shows as "15m" and 14m 20s shows
+			// The uptime is rounded to whole minutes, so 14m 40s shows as "15m" and 14m 20s shows
 			// as "14m"; 59m 40s carries into the hours as "1h 0m".
 			uptime = TimeSpan.FromMinutes(Math.Round(uptime.TotalMinutes));
-			WeatherText.Text = Application.ProductName + "™\n" + "Version: " + Application.ProductVersion + "\n" + "© RenneVio® / Jane Roe, 2004" + "\n" + "Shining toward Infinity™" + "\n" + "All Rights Reserved." + "\n" + "Program Uptime: " + uptime.Days + "d " + uptime.Hours + "h " + ((int)Math.Round((Decimal)uptime.Minutes + (Decimal)(uptime.Seconds / 60f))) + "m" + "\n\n" + "You may (and are encouraged to) freely distribute this program, unmodified, as you see fit.";
+			WeatherText.Text = Application.ProductName + "™\n" + "Version: " + Application.ProductVersion + "\n" + "© RenneVio® / Jane Roe, 2004" + "\n" + "Shining toward Infinity™" + "\n" + "All Rights Reserved." + "\n" + "Program Uptime: " + uptime.Days + "d " + uptime.Hours + "h " + uptime.Minutes + "m" + "\n\n" + "You may (and are encouraged to) freely distribute this program, unmodified, as you see fit.";
 
 			// If the resource cannot be loaded, the logo keeps the image set by the designer.
 			try
