@@ -536,14 +536,10 @@ namespace RenneVio.WeatherAlert.UI
 				CommonUtilities.ShowBalloonTip("Download complete", "Applying Update Now...", 10000, ToolTipIcon.Info, true, forBalloon);
 				Thread.Sleep(2500);	//so people can reply to the prompt
 			}
-			catch (NullReferenceException)
+			catch (Exception ex) when (ex is NullReferenceException || ex is OverflowException)
 			{
-				statusTextBox.Text = "Could not download updated file.";
-				return;
-			}
-			catch (OverflowException)
-			{
-				// The server sent no length (-1), so there is no buffer to read the file into.
+				// An OverflowException means the server sent no length (-1), so there is no buffer
+				// to read the file into.
 				statusTextBox.Text = "Could not download updated file.";
 				return;
 			}
