@@ -31,6 +31,36 @@ namespace WeatherAlert.Tests
 		}
 
 		[Fact]
+		public void ChangingTheForecastDaysWithALaterTabSelectedRebuildsTheTabs()
+		{
+			using (new StandIn())
+			{
+				WeatherRegistry.ForecastNumberOfDays = 5;
+				MainForm form = Ui.Start("USOK0555");
+				try
+				{
+					TabControl tabs = Ui.Field<TabControl>(form, "ForecastTabGroup");
+					tabs.SelectedIndex = 3;
+					Ui.WhenShown<SettingsForm>(settings =>
+						{
+							Ui.Field<ForecastControl>(settings, "ForecastSettings").DaysToShow = 10;
+							Ui.Field<Button>(settings, "OKButton").PerformClick();
+						},
+						() => form.showSettings(SettingsPane.Forecast));
+					Assert.Equal(10, tabs.TabPages.Count);
+					Assert.Contains("Sunny", Ui.Field<Label[]>(form, "DayConditions")[9].Text);
+					LinkLabel link = Ui.Field<LinkLabel>(form, "weatherComForecastLink");
+					Assert.False(link.IsDisposed);
+					Assert.Same(tabs.SelectedTab, link.Parent);
+				}
+				finally
+				{
+					Ui.Close(form);
+				}
+			}
+		}
+
+		[Fact]
 		public void WithNoLocationTheProgramAsksForOne()
 		{
 			using (new StandIn())

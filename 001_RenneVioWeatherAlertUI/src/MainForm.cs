@@ -3896,8 +3896,10 @@ namespace RenneVio.WeatherAlert.UI
                 bool forecastDaysChanged = (this.Forecasts.Length != WeatherRegistry.ForecastNumberOfDays);
                 if (forecastDaysChanged)
                 {
-                    // The old tabs are disposed with their controls and the labels' own fonts; the
-                    // forecast link is taken out of them first, as it moves to the new tabs.
+                    // The old tabs are disposed with their controls and the labels' own fonts; they
+                    // leave the tab group first, so that no tab is selected while they go, and the
+                    // forecast link is taken out of them, as it moves to the new tabs.
+                    this.ForecastTabGroup.Controls.Clear();
                     this.weatherComForecastLink.Parent = null;
                     for (int i = 0; i < this.Forecasts.Length; i++)
                     {
@@ -3905,7 +3907,6 @@ namespace RenneVio.WeatherAlert.UI
                         this.DayConditions[i].Font.Dispose();
                         this.NightConditions[i].Font.Dispose();
                     }
-                    this.ForecastTabGroup.Controls.Clear();
                     this.initializeForecast();
                     this.displayForecastData();
                 }
