@@ -581,12 +581,7 @@ namespace RenneVio.WeatherAlert.UI
 				batFile = File.CreateText(updateFilename);
 				batFile.Write(update);
 			}
-			catch (IOException)
-			{
-				statusTextBox.Text = "Error applying update: Could not write update file.";
-				return;
-			}
-			catch (NullReferenceException)
+			catch (Exception ex) when (ex is IOException || ex is NullReferenceException)
 			{
 				statusTextBox.Text = "Error applying update: Could not write update file.";
 				return;
